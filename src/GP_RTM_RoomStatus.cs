@@ -1,0 +1,11 @@
+/// <summary>
+/// ROOM_VARIANT_DEFAULT is -1; the default value 0 is ROOM_STATUS_INVITING.
+/// </summary>
+public enum GP_RTM_RoomStatus
+{
+	ROOM_VARIANT_DEFAULT = -1,
+	ROOM_STATUS_INVITING = 0,
+	ROOM_STATUS_AUTO_MATCHING = 1,
+	ROOM_STATUS_CONNECTING = 2,
+	ROOM_STATUS_ACTIVE = 3
+}

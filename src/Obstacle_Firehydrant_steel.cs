@@ -1,0 +1,180 @@
+using UnityEngine;
+using InfiniteRunner.Game;
+using InfiniteRunner.Player;
+
+/// <summary>
+/// Steel hydrant. Contact or one arrow explodes it through Update. Skills and the shield break it
+/// at once through skillResult.
+/// </summary>
+public class Obstacle_Firehydrant_steel : MonoBehaviour {
+
+	public ParticleSystem clashParticles;
+    public ParticleSystem explodeNow;
+    public ParticleSystem explodeNowSmoke;
+    public int countBulletClash = 0;
+    private int startCountBulletClash = 0;
+    private Transform playerTransformCustom;
+    public ParticleSystem clashSparkParticlesSpark;
+    public int exploded;
+    public GameObject myParent;
+    public ParticleSystem startSkillDonutExplosion;
+    public GameObject startSkillDonutExplosionPos;
+    private int startSkillDonutExplosionTimes = 0;
+
+    // Use this for initialization
+    void Start()
+    {
+        countBulletClash = 0;
+        startCountBulletClash = 0;
+        exploded = 0;
+        // The renderer is on the parent, so the whole hydrant model is shown or hidden together.
+        transform.parent.renderer.enabled = true;
+        SetAllCollidersStatus(true);
+        startSkillDonutExplosionTimes = 0;
+    }
+
+    /// <summary>
+    /// Pooling reset. The smoke stops and the colliders come back for the next reuse.
+    /// </summary>
+    void OnDisable()
+    {
+        startCountBulletClash = 0;
+        countBulletClash = 0;
+        exploded = 0;
+        explodeNowSmoke.Stop();
+        SetAllCollidersStatus(true);
+        transform.parent.renderer.enabled = true;
+        transform.collider.enabled = true;
+        startSkillDonutExplosionTimes = 0;
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        playerTransformCustom = PlayerController.instance.transform;
+        float dist = Vector3.Distance(playerTransformCustom.position, transform.position);
+        
+        // Arrow hits count only after the first Update has run on this object.
+        startCountBulletClash = 1;
+
+        // This path leaves the colliders on. Only skillResult switches them off.
+        if (countBulletClash >= 3 && exploded == 0)
+        {
+            transform.parent.renderer.enabled = false;
+            explodeNow.Play();
+            explodeNowSmoke.Play();
+            exploded = 1;
+        }
+    }
+
+    /// <summary>
+    /// This breaks the hydrant at once without using the count. exploded stays 0, so a later count
+    /// of 3 can still play the explosion.
+    /// </summary>
+    public void skillResult()
+    {
+
+        AudioManager.instance.PlaySoundEffect(SoundEffects.defaultBulletToObstaclesSounddEffect);
+        SetAllCollidersStatus(false);
+        explodeNow.Play();
+        transform.parent.renderer.enabled = false;
+        transform.collider.enabled = false;
+
+    }
+
+    public void SetAllCollidersStatus(bool active)
+    {
+        foreach (Collider collider in myParent.GetComponents<Collider>())
+        {
+            collider.enabled = active;
+        }
+    }
+
+	public void OnTriggerEnter (Collider other)
+	{
+
+        if (other.gameObject.tag == "Player")
+        {
+            countBulletClash = 3;
+                AudioManager.instance.PlaySoundEffect(SoundEffects.defaultBulletToObstaclesSounddEffect);
+        }
+
+
+        if (other.gameObject.tag == "Arrow")
+        {
+            if (countBulletClash < 3)
+            {
+                AudioManager.instance.PlaySoundEffect(SoundEffects.defaultBulletToObstaclesSounddEffect);
+            }
+            if (exploded != 1)
+            {
+                clashParticles.Play();
+                if (startCountBulletClash == 1)
+                {
+                    // One arrow is enough. For example, 0 + 3 = 3 reaches the threshold.
+                    countBulletClash += 3;
+                }
+            }
+        }
+        if (other.gameObject.tag == "machineGunBullet")
+        {
+            clashParticles.Play();
+            AudioManager.instance.PlaySoundEffect(SoundEffects.afterEffectMachineGunObstacleShootenSoundEffect);
+        }
+
+        if (other.gameObject.tag == "skillOneSmashCollider")
+        {
+            skillResult();
+        }
+
+        if (other.gameObject.tag == "skillTwoSmashCollider")
+        {
+                AudioManager.instance.PlaySoundEffect(SoundEffects.afterEffectElecticalShockWaveSoundEffect);
+                clashSparkParticlesSpark.Play();
+
+                skillResult();
+        }
+        if (other.gameObject.tag == "skillThreeSmashCollider" || other.gameObject.tag == "BigToonerCollider")
+        {
+            skillResult();
+        }
+
+        if (other.gameObject.tag == "PlusOneLife")
+        {
+            AudioManager.instance.PlaySoundEffect(SoundEffects.hoveryCrashExplodedSounddEffect);
+
+            skillResult();
+            // The shield's collider is switched off so it cannot trigger again.
+            other.gameObject.collider.enabled = false;
+            // The flag lets the crash sequence run only once for each life of this hydrant.
+            if (startSkillDonutExplosionTimes == 0)
+            {
+                // plus life OnePlusLifeCollider Anim
+
+                OnePlusLifeColliderAnim.instance.callCRASHULTIMATE();
+
+                Instantiate(startSkillDonutExplosion, startSkillDonutExplosionPos.transform.position, startSkillDonutExplosionPos.transform.rotation);
+                startSkillDonutExplosionTimes = 1;
+
+                PowerUpManager.instance.DeactivatePowerUp();
+
+                PlayerController.instance.powerUpParticlesFive.SetActive(false);
+                PowerUpManager.hoveryActive = 0;
+                PowerUpManager.instance.hoveryCircleBar.SetActive(false);
+                PlayerController.instance.hoveryVehicle.SetActive(false);
+
+                PlayerController.instance.defaulttWeapon.renderer.enabled = false;
+
+                PlayerController.instance.OnePlusLifeCollider.collider.enabled = false;
+                PlayerController.instance.OnePlusLifeColliderSlider.collider.enabled = false;
+
+                PlayerAnimation.instance.allowedChg = 1;
+
+                PlayerController.instance.startSkillDonutExplosionTimes = 0;
+                PowerUpManager.instance.audioStoppingLoop();
+                ProjectileManager.instance.audioReplayLoop();
+            }
+        }
+
+	}
+}

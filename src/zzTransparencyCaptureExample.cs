@@ -1,0 +1,36 @@
+using UnityEngine;
+
+public class zzTransparencyCaptureExample : MonoBehaviour
+{
+	public Texture2D capturedImage;
+	public Transform cameraTransform;
+	
+	private const KeyCode captureKey = KeyCode.C;
+	private Vector3 lastMousePosition;
+	private int c;
+	
+	void Start() {
+		this.lastMousePosition = Input.mousePosition;
+		this.c = 0;
+	}
+	
+	public void capture()
+	{
+		Rect captureRect = new Rect( 0, 0, Screen.width, Screen.height );
+		if ( capturedImage )
+		{
+			Object.Destroy( capturedImage );
+		}
+		// The counter starts at 0 each run, so files from a previous run are overwritten.
+		zzTransparencyCapture.captureScreenshot( "Screenshot " + this.c + ".png");
+		this.c++;
+	}
+	
+	public void Update()
+	{
+		if ( Input.GetKeyDown( captureKey ) ) 
+		{
+			capture();
+		}
+	}
+}
