@@ -92,6 +92,12 @@ namespace UnityEngine
 		public string text = "";
 	}
 
+	public static class Mathf
+	{
+		public static int Min(int a, int b) { return Math.Min(a, b); }
+		public static int Max(int a, int b) { return Math.Max(a, b); }
+	}
+
 	public static class PlayerPrefs
 	{
 		static readonly Dictionary<string, object> saved = new Dictionary<string, object>();

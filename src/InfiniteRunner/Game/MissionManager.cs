@@ -122,7 +122,7 @@ public class MissionManager : MonoBehaviour
 
 		// Get saved mission values every time the game starts
 
-		totalCoinsAvailable = PlayerPrefs.GetInt("coins");
+		totalCoinsAvailable = PlayerPrefs.GetInt("Coins");
 
 		// A missing key reads as 0, which means the goal is still open.
 		completed0  = PlayerPrefs.GetInt("completed0Saved");

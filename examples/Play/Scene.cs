@@ -1,0 +1,142 @@
+using System;
+using System.Reflection;
+using UnityEngine;
+using InfiniteRunner.Game;
+using InfiniteRunner.Player;
+
+/// <summary>
+/// The game's scene, built in code the way the engine would load it from the scene file: an
+/// object for each manager and script, and blank placeholders for the art.
+/// </summary>
+public static class Scene
+{
+	public static GameObject root;
+
+	public static void Build()
+	{
+		root = new GameObject("Scene");
+		// Nothing wakes until the scene is whole, as when the engine loads it.
+		root.SetActive(false);
+
+		Camera cam = Add<Camera>("Main Camera");
+		cam.tag = "MainCamera";
+
+		GameManager game = Add<GameManager>("GameManager");
+		Add<DataManager>("DataManager");
+		GUIManager gui = Add<GUIManager>("GUIManager");
+		Add<AudioManager>("AudioManager");
+		PowerUpManager powerUps = Add<PowerUpManager>("PowerUpManager");
+		powerUps.gameObject.AddComponent<AudioSource>();
+		MissionManager missions = Add<MissionManager>("MissionManager");
+		Add<TimerManager>("TimerManager");
+		SpriteMgr sprites = Add<SpriteMgr>("SpriteMgr");
+		Add<TextMgr>("TextMgr");
+		HighscoreAnim highscore = Add<HighscoreAnim>("HighscoreAnim");
+		highscore.gameObject.AddComponent<AudioSource>();
+		highscore.gameObject.AddComponent<SpriteRenderer>();
+		Add<SocialMgr>("SocialMgr");
+		Add<AdcolonyMgr>("AdcolonyMgr");
+		Add<NotificationsExample>("NotificationsExample");
+		Add<ParticlesMove>("RunParticles");
+
+		PlayerController player = Add<PlayerController>("Player");
+		player.tag = "Player";
+		player.gameObject.AddComponent<PlayerAnimation>();
+		player.gameObject.AddComponent<ProjectileManager>().gameObject.AddComponent<AudioSource>();
+
+		// The revive prompt and its two pizza-pack menus, which GameManager and SpriteMgr both show.
+		sprites.revivePanel = Child(sprites.gameObject, "revivePanel");
+		sprites.revivePanel.SetActive(false);
+		game.reviveOverallMenu = Child(sprites.revivePanel, "reviveOverallMenu");
+		game.customShopMenuforRevive = Child(sprites.revivePanel, "customShopMenuforRevive");
+		game.customPurchaseMoreRevive = Child(sprites.revivePanel, "customPurchaseMoreRevive");
+		game.storeObjects = new GameObject[] { Child(root, "StoreStage") };
+
+		// The in-run goal panel: its animation ends with the AnimationComplete event.
+		gui.inGameMissionCompletePanel = Child(gui.gameObject, "inGameMissionCompletePanel");
+		gui.inGameMissionCompletePanel.AddComponent<Animation>();
+		gui.inGameMissionCompletePanel.AddComponent<AnimationEvent>();
+		missions.completedMissionPopUp = Child(gui.inGameMissionCompletePanel, "completedMissionPopUp").GetComponent<SpriteRenderer>();
+		missions.completedMissionPopUpTexture = Blanks<Sprite>(71);
+
+		foreach (Component c in root.GetComponentsInChildren<MonoBehaviour>(true)) Fill(c);
+
+		// The free-candy offer and the crash pulse sit on objects that the managers name.
+		sprites.menuVideoCandyGift.AddComponent<Animator>();
+		sprites.menuVideoCandyGift.AddComponent<freeCandyMenuMgrPersonal>();
+		player.OnePlusLifeCollider.AddComponent<OnePlusLifeColliderAnim>();
+
+		root.SetActive(true);
+	}
+
+	public static T Add<T>(string name) where T : Component
+	{
+		return Child(root, name, false).AddComponent<T>();
+	}
+
+	/// <summary>
+	/// A new object under the parent; a placeholder also gets a blank sprite and a collider.
+	/// </summary>
+	public static GameObject Child(GameObject parent, string name, bool placeholder = true)
+	{
+		GameObject go = new GameObject(name);
+		go.transform.parent = parent.transform;
+		if (placeholder)
+		{
+			go.AddComponent<SpriteRenderer>();
+			go.AddComponent<BoxCollider>();
+		}
+		return go;
+	}
+
+	/// <summary>
+	/// Sets every unset public object field of the script to a blank placeholder under it.
+	/// </summary>
+	public static void Fill(Component script)
+	{
+		if (script.GetType().Assembly == typeof(GameObject).Assembly) return;
+		foreach (FieldInfo field in script.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
+		{
+			object value = field.GetValue(script);
+			if (value is UnityEngine.Object && (UnityEngine.Object)value) continue;
+			if (value is Array && ((Array)value).Length > 0) continue;
+			Type type = field.FieldType;
+			if (type.IsArray)
+			{
+				Array blanks = Array.CreateInstance(type.GetElementType(), 8);
+				for (int i = 0; i < blanks.Length; i++) blanks.SetValue(Blank(type.GetElementType(), script.gameObject, field.Name + i), i);
+				field.SetValue(script, blanks);
+			}
+			else if (typeof(UnityEngine.Object).IsAssignableFrom(type))
+			{
+				field.SetValue(script, Blank(type, script.gameObject, field.Name));
+			}
+		}
+	}
+
+	static object Blank(Type type, GameObject owner, string name)
+	{
+		if (type == typeof(GameObject)) return Child(owner, name);
+		if (type == typeof(Transform)) return Child(owner, name).transform;
+		if (typeof(Component).IsAssignableFrom(type))
+		{
+			GameObject go = Child(owner, name, false);
+			Component c = go.AddComponent(type);
+			if (go.GetComponent<Renderer>() == null) go.AddComponent<SpriteRenderer>();
+			if (go.GetComponent<Collider>() == null) go.AddComponent<BoxCollider>();
+			return c;
+		}
+		if (type == typeof(Texture)) return new Texture2D(1, 1);
+		if (type == typeof(Material)) return new Material((Shader)null);
+		UnityEngine.Object blank = (UnityEngine.Object)Activator.CreateInstance(type);
+		blank.name = name;
+		return blank;
+	}
+
+	static T[] Blanks<T>(int count) where T : new()
+	{
+		T[] blanks = new T[count];
+		for (int i = 0; i < count; i++) blanks[i] = new T();
+		return blanks;
+	}
+}
