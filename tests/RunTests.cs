@@ -1,0 +1,186 @@
+using UnityEngine;
+using InfiniteRunner.Game;
+using InfiniteRunner.Player;
+using Xunit;
+
+public class RunTests : Fresh
+{
+	// Whole binary fractions keep the distances exact.
+	const float F = 0.125f;
+
+	static void Crash()
+	{
+		GameObject rock = new GameObject("Rock");
+		rock.tag = "Obstacle";
+		PlayerController.instance.SendMessage("OnTriggerEnter", rock.AddComponent<BoxCollider>());
+		Host.Frame(F);
+	}
+
+	[Fact]
+	public void DistanceAndScoreGrowWhileRunningAndStopWhilePaused()
+	{
+		PlayerPrefs.SetInt("highScore", 30);
+		Scene.Build();
+		Host.Frame(F);
+		SpriteMgr hud = SpriteMgr.instance;
+		Assert.Equal(0, DataManager.instance.GetDistance());
+
+		GameManager.instance.StartGame(false);
+		Host.Run(1f, F);
+		Assert.Equal(20, DataManager.instance.GetDistance());
+
+		GameManager.instance.PauseGame(true);
+		Host.Run(1f, F);
+		Assert.Equal(20, DataManager.instance.GetDistance());
+		// The HUD's counters and their digit-width backgrounds.
+		Assert.Equal("20", hud.scoreCount.text);
+		Assert.Equal("0", hud.pizzaCount.text);
+		Assert.Equal("x1", hud.multiplierCount.text);
+		Assert.Same(hud.scoreBG[2], hud.scoreSprite.sprite);
+		Assert.Same(hud.pizzaCandyBG[1], hud.pizzaSprite.sprite);
+		Assert.Same(hud.pizzaCandyBG[0], hud.candySprite.sprite);
+		// The saved best of 30 is not passed yet.
+		Assert.False(HighscoreAnim.instance.renderer.enabled);
+		GameManager.instance.PauseGame(false);
+
+		Host.Run(4.5f, F);
+		Assert.Equal(110, DataManager.instance.GetScore());
+		Assert.Same(hud.scoreBG[3], hud.scoreSprite.sprite);
+		Assert.True(HighscoreAnim.instance.renderer.enabled);
+		Assert.Same(AudioManager.instance.highscoreFireworksSoundEffectPass, HighscoreAnim.instance.audio.clip);
+		Assert.True(HighscoreAnim.instance.audio.isPlaying);
+		// The new-best effect shows once, for about five seconds.
+		Host.Run(5.5f, F);
+		Assert.False(HighscoreAnim.instance.renderer.enabled);
+		Assert.False(HighscoreAnim.instance.audio.isPlaying);
+	}
+
+	[Fact]
+	public void FirstGoalPopsOnceAndRaisesTheSavedMultiplier()
+	{
+		Scene.Build();
+		Host.Frame(F);
+		GUIManager gui = GUIManager.instance;
+		GameManager.instance.StartGame(false);
+		Host.Run(24.5f, F);
+		Assert.False(gui.inGameMissionCompletePanel.activeSelf);
+
+		Host.Run(1f, F);
+		Assert.True(gui.inGameMissionCompletePanel.activeSelf);
+		Assert.Equal("0", gui.inGameMissionCompleteText.text);
+		Assert.Same(MissionManager.instance.completedMissionPopUpTexture[0], MissionManager.instance.completedMissionPopUp.sprite);
+		Assert.Equal(1, PlayerPrefs.GetInt("completed0Saved"));
+		Assert.Equal(1.1f, PlayerPrefs.GetFloat("multiplierSaved"), 3);
+
+		// The panel's animation ends with its event, which hides it.
+		gui.inGameMissionCompletePanel.SendMessage("AnimationComplete");
+		Host.Frame(F);
+		Assert.False(gui.inGameMissionCompletePanel.activeSelf);
+
+		Host.Run(5f, F);
+		Assert.False(gui.inGameMissionCompletePanel.activeSelf);
+		Assert.Equal(1.1f, MissionManager.instance.GetScoreMultiplier(), 3);
+		Assert.Equal((int)(DataManager.instance.GetDistance() * 1.1f), DataManager.instance.GetScore());
+	}
+
+	[Fact]
+	public void GameOverChecksTheGoalsThenSavesTheRun()
+	{
+		PlayerPrefs.SetInt("Coins", 40);
+		PlayerPrefs.SetInt("lifeTimeDistance", 1000);
+		Scene.Build();
+		// Without instant notification only the game-over check runs.
+		MissionManager.instance.instantGUINotification = false;
+		Host.Frame(F);
+		GameManager.instance.StartGame(false);
+		Host.Run(26f, F);
+		Crash();
+		Assert.Equal(0, PlayerPrefs.GetInt("completed0Saved"));
+		Assert.Equal(520, DataManager.instance.GetDistance());
+
+		DataManager.instance.GameOver();
+		Assert.Equal(1, PlayerPrefs.GetInt("completed0Saved"));
+		Assert.Equal(1.1f, PlayerPrefs.GetFloat("multiplierSaved"), 3);
+		Assert.Equal(1520, PlayerPrefs.GetInt("lifeTimeDistance"));
+		Assert.Equal(520, DataManager.instance.getFarthestDistance());
+		Assert.Equal(DataManager.instance.GetScore(), DataManager.instance.GetHighScore());
+		Assert.Equal(1, DataManager.instance.GetPlayCount());
+		Assert.Equal(40, DataManager.instance.GetTotalCoins(true));
+
+		// TextMgr shows the saved numbers and this run's.
+		GUIManager.instance.ShowGUI(GUIState.EndGame);
+		Host.Frame(F);
+		TextMgr text = Scene.root.GetComponentsInChildren<TextMgr>(true)[0];
+		Assert.Equal("520m", text.gameOver_levelDistanceValue.text);
+		Assert.Equal(DataManager.instance.GetScore().ToString(), text.gameOver_levelScoreValue.text);
+		Assert.Equal(DataManager.instance.GetScore().ToString(), text.statistics_highestScoreValue.text);
+		Assert.Equal("520m", text.statistics_farthestRunValue.text);
+		Assert.Equal("1520m", text.statistics_totalDistanceValue.text);
+		Assert.Equal("1", text.statistics_totalGamesValue.text);
+		Assert.Equal("x1", text.statistics_MultiplierValue.text);
+		Assert.Equal("40", text.store_CashAvailableValue.text);
+	}
+
+	[Fact]
+	public void ReviveIsPaidInCandiesThatCostMoreEachTime()
+	{
+		Scene.Build();
+		Host.Frame(F);
+		GameManager game = GameManager.instance;
+		game.StartGame(false);
+		Host.Run(1f, F);
+		Crash();
+		Assert.True(SpriteMgr.instance.revivePanel.activeSelf);
+		Assert.False(PlayerController.instance.LowPoly.renderer.enabled);
+		Host.Run(1f, F);
+		Assert.Equal(20, DataManager.instance.GetDistance());
+
+		// No candies: the revive menu turns to its "purchase more" menu.
+		game.TryRevive();
+		Assert.False(game.reviveOverallMenu.activeSelf);
+		Assert.True(game.customPurchaseMoreRevive.activeSelf);
+		Assert.True(SpriteMgr.instance.revivePanel.activeSelf);
+
+		PlayerPrefs.SetInt("SecondaryCoins", 3);
+		game.TryRevive();
+		Assert.False(SpriteMgr.instance.revivePanel.activeSelf);
+		Assert.True(PlayerController.instance.LowPoly.renderer.enabled);
+		Assert.Equal(2, DataManager.instance.GetTotalCoins(false));
+		Assert.Equal(1, DataManager.instance.reviveTotalTimes());
+		Assert.Equal(1, DataManager.instance.TotalRevive());
+		Host.Run(1f, F);
+		Assert.Equal(40, DataManager.instance.GetDistance());
+
+		Crash();
+		Assert.Equal(2, DataManager.instance.GetReviveCost());
+		game.TryRevive();
+		Assert.Equal(0, DataManager.instance.GetTotalCoins(false));
+		Crash();
+		game.TryRevive();
+		Assert.True(game.customPurchaseMoreRevive.activeSelf);
+	}
+
+	[Fact]
+	public void DroppedRunSavesNothing()
+	{
+		Scene.Build();
+		Host.Frame(F);
+		GameManager.instance.StartGame(false);
+		Host.Run(2f, F);
+		GameManager.instance.PauseGame(true);
+		GameManager.instance.RestartGameSpecial(true);
+		Assert.Equal(0f, PlayerController.instance.transform.position.z);
+		Host.Frame(F);
+		Assert.True(GUIManager.instance.inGamePanel.activeSelf);
+		Assert.Equal(2, DataManager.instance.GetDistance());
+
+		Host.Run(1f, F);
+		GameManager.instance.PauseGame(true);
+		GameManager.instance.BackToMainMenuSpecial(true);
+		Host.Run(1f, F);
+		Assert.True(GUIManager.instance.mainMenuPanel.activeSelf);
+		Assert.Equal(0, DataManager.instance.GetDistance());
+		Assert.Equal(0, DataManager.instance.GetPlayCount());
+		Assert.Equal(0, PlayerPrefs.GetInt("lifeTimeDistance"));
+	}
+}
