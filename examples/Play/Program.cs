@@ -5,7 +5,7 @@ using InfiniteRunner.Player;
 
 /// <summary>
 /// The start: plays the host's part. It loads the scene, runs frames and delivers what a player
-/// and the world would: the Start button, a pause and a resume, a crash, the end of the run.
+/// and the world would: taps on the buttons (Start, Pause, Resume, Revive, End game), a crash.
 /// </summary>
 public static class Program
 {
@@ -17,33 +17,31 @@ public static class Program
 		Host.Frame(Frame);
 		Console.WriteLine("Main menu shown: " + GUIManager.instance.mainMenuPanel.activeSelf);
 
-		// The Start button.
-		GameManager.instance.StartGame(false);
-		SpriteMgr.instance.startGameStatus(true);
+		Scene.Tap(ClickType.StartGame);
 		Host.Run(26f, Frame);
 		Console.WriteLine("Ran " + DataManager.instance.GetDistance() + " units; goal panel shows \"" + GUIManager.instance.inGameMissionCompleteText.text + "\": " + GUIManager.instance.inGameMissionCompletePanel.activeSelf);
 		GUIManager.instance.inGameMissionCompletePanel.SendMessage("AnimationComplete");
 		Host.Frame(Frame);
 
-		// A pause and a resume, as the pause panel does them.
-		GameManager.instance.PauseGame(true);
-		Time.timeScale = 0;
+		Scene.Tap(ClickType.Pause);
 		int before = DataManager.instance.GetDistance();
 		Host.Run(2f, Frame);
 		Console.WriteLine("Paused 2 s: distance " + before + " -> " + DataManager.instance.GetDistance());
-		GameManager.instance.PauseGame(false);
-		Time.timeScale = 1;
+		Scene.Tap(ClickType.Resume);
 		Host.Run(2f, Frame);
 
-		// The runner crashes into an obstacle; the revive prompt is left and the run ends.
+		// The runner crashes into an obstacle; with no candies to revive, the run ends.
 		GameObject obstacle = new GameObject("Rock");
 		obstacle.tag = "Obstacle";
 		PlayerController.instance.SendMessage("OnTriggerEnter", obstacle.AddComponent<BoxCollider>());
 		Host.Frame(Frame);
 		Console.WriteLine("Crashed; revive prompt shows: " + SpriteMgr.instance.revivePanel.activeSelf);
-		DataManager.instance.GameOver();
-		GUIManager.instance.ShowGUI(GUIState.EndGame);
+		Scene.Tap(ClickType.Revive);
+		Console.WriteLine("Revive with " + DataManager.instance.GetTotalCoins(false) + " candies; \"purchase more\" shows: " + GameManager.instance.customPurchaseMoreRevive.activeSelf);
+		Scene.Tap(ClickType.backToReviveFromCustomShopPizzaPackMenu);
+		Scene.Tap(ClickType.EndGameFromRevive);
 		Host.Frame(Frame);
+		Console.WriteLine("End-game screen shows: " + GUIManager.instance.endGamePanel.activeSelf);
 
 		int goals = 0;
 		for (int i = 0; i < 71; i++) goals += PlayerPrefs.GetInt("completed" + i + "Saved");

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
 using InfiniteRunner.Game;
@@ -11,6 +12,10 @@ using InfiniteRunner.Player;
 public static class Scene
 {
 	public static GameObject root;
+	/// <summary>
+	/// One button for each ClickType, with its receiver.
+	/// </summary>
+	public static Dictionary<ClickType, GameObject> buttons;
 
 	public static void Build()
 	{
@@ -38,19 +43,50 @@ public static class Scene
 		Add<AdcolonyMgr>("AdcolonyMgr");
 		Add<NotificationsExample>("NotificationsExample");
 		Add<ParticlesMove>("RunParticles");
+		ShopMgr shop = Add<ShopMgr>("ShopMgr");
+		Scroll scroll = Add<Scroll>("Scroll");
 
 		PlayerController player = Add<PlayerController>("Player");
 		player.tag = "Player";
 		player.gameObject.AddComponent<PlayerAnimation>();
 		player.gameObject.AddComponent<ProjectileManager>().gameObject.AddComponent<AudioSource>();
 
-		// The revive prompt and its two pizza-pack menus, which GameManager and SpriteMgr both show.
-		sprites.revivePanel = Child(sprites.gameObject, "revivePanel");
+		// The revive prompt, shown over the run, and its two pizza-pack menus, which GameManager
+		// and SpriteMgr both show.
+		gui.inGamePanel = Child(gui.gameObject, "inGamePanel");
+		sprites.revivePanel = Child(gui.inGamePanel, "revivePanel");
 		sprites.revivePanel.SetActive(false);
 		game.reviveOverallMenu = Child(sprites.revivePanel, "reviveOverallMenu");
 		game.customShopMenuforRevive = Child(sprites.revivePanel, "customShopMenuforRevive");
 		game.customPurchaseMoreRevive = Child(sprites.revivePanel, "customPurchaseMoreRevive");
-		game.storeObjects = new GameObject[] { Child(root, "StoreStage") };
+		GameObject storeStage = Child(root, "StoreStage");
+		game.storeObjects = new GameObject[] { storeStage };
+		sprites.StorePanelBottom = Child(sprites.gameObject, "StorePanelBottom");
+		game.upgradeStoreOverallMenu = Child(sprites.StorePanelBottom, "upgradeStoreOverallMenu");
+		game.customShopMenuforUpgradeStore = Child(sprites.StorePanelBottom, "customShopMenuforUpgradeStore");
+		game.customPurchaseMoreUpgradeStore = Child(sprites.StorePanelBottom, "customPurchaseMoreUpgradeStore");
+		sprites.MissionBypassPanel = Child(sprites.gameObject, "MissionBypassPanel");
+		scroll.missionBypassOverallMenu = Child(sprites.MissionBypassPanel, "missionBypassOverallMenu");
+		scroll.customPurchaseMoreMissionBypase = Child(sprites.MissionBypassPanel, "customPurchaseMoreMissionBypase");
+		scroll.customShopMenuforMissionBypass = Child(sprites.MissionBypassPanel, "customShopMenuforMissionBypass");
+		sprites.shopGiftMenu = Child(sprites.gameObject, "shopGiftMenu");
+		shop.shopMenuBar1Panel = Child(sprites.shopGiftMenu, "shopMenuBar1Panel");
+		shop.shopMenuBar2Panel = Child(sprites.shopGiftMenu, "shopMenuBar2Panel");
+
+		// The store's labels, which GUIManager writes and SpriteMgr reads.
+		sprites.storeMenuTitle = gui.storeMenuTitle = Label(storeStage, "storeMenuTitle");
+		sprites.storeLabelForMenuBar = gui.storeLabelForMenuBar = Label(storeStage, "storeLabelForMenuBar");
+		sprites.storeItemTitle = sprites.TitleStoreUpgrade = gui.storeItemTitle = Label(storeStage, "storeItemTitle");
+		sprites.storeItemDescription = sprites.descriptionForCharacterPowerUpsTextures = gui.storeItemDescription = Label(storeStage, "storeItemDescription");
+		sprites.coinPriceLabel = gui.coinPriceLabel = Label(storeStage, "coinPriceLabel");
+
+		buttons = new Dictionary<ClickType, GameObject>();
+		GameObject buttonsRoot = Child(root, "Buttons", false);
+		foreach (ClickType clickType in Enum.GetValues(typeof(ClickType)))
+		{
+			buttons[clickType] = Child(buttonsRoot, clickType.ToString());
+			buttons[clickType].AddComponent<GUIClickEventReceiver>().clickType = clickType;
+		}
 
 		// The in-run goal panel: its animation ends with the AnimationComplete event.
 		gui.inGameMissionCompletePanel = Child(gui.gameObject, "inGameMissionCompletePanel");
@@ -67,6 +103,19 @@ public static class Scene
 		player.OnePlusLifeCollider.AddComponent<OnePlusLifeColliderAnim>();
 
 		root.SetActive(true);
+	}
+
+	/// <summary>
+	/// The host's tap on a button.
+	/// </summary>
+	public static void Tap(ClickType clickType)
+	{
+		buttons[clickType].SendMessage("OnClick");
+	}
+
+	static UILabel Label(GameObject parent, string name)
+	{
+		return Child(parent, name, false).AddComponent<UILabel>();
 	}
 
 	public static T Add<T>(string name) where T : Component
@@ -122,6 +171,7 @@ public static class Scene
 		{
 			GameObject go = Child(owner, name, false);
 			Component c = go.AddComponent(type);
+			if (c is SpriteRenderer) ((SpriteRenderer)c).sprite = new Sprite { name = name };
 			if (go.GetComponent<Renderer>() == null) go.AddComponent<SpriteRenderer>();
 			if (go.GetComponent<Collider>() == null) go.AddComponent<BoxCollider>();
 			return c;
