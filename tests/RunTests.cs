@@ -8,13 +8,6 @@ public class RunTests : Fresh
 	// Whole binary fractions keep the distances exact.
 	const float F = 0.125f;
 
-	static void Crash()
-	{
-		GameObject rock = new GameObject("Rock");
-		rock.tag = "Obstacle";
-		PlayerController.instance.SendMessage("OnTriggerEnter", rock.AddComponent<BoxCollider>());
-		Host.Frame(F);
-	}
 
 	[Fact]
 	public void DistanceAndScoreGrowWhileRunningAndStopWhilePaused()
