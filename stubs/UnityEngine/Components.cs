@@ -112,7 +112,7 @@ namespace UnityEngine
 		public static void DeleteAll() { saved.Clear(); }
 	}
 
-	public enum KeyCode { None = 0, Escape = 27, C = 99 }
+	public enum KeyCode { Escape = 27, C = 99 }
 
 	public static class Input
 	{
@@ -156,7 +156,7 @@ namespace UnityEngine
 		public static void OpenURL(string url) { openedURLs.Add(url); }
 	}
 
-	public enum HideFlags { None = 0, HideAndDontSave = 13 }
+	public enum HideFlags { HideAndDontSave = 13 }
 
 	[AttributeUsage(AttributeTargets.Class)]
 	public sealed class ExecuteInEditMode : Attribute { }

@@ -56,8 +56,6 @@ namespace UnityEngine
 			position = position + (relativeTo == Space.World ? translation : rotation * translation);
 		}
 
-		public void Rotate(float xAngle, float yAngle, float zAngle) { Rotate(xAngle, yAngle, zAngle, Space.Self); }
-
 		public void Rotate(float xAngle, float yAngle, float zAngle, Space relativeTo)
 		{
 			Quaternion turn = Quaternion.Euler(xAngle, yAngle, zAngle);
@@ -71,7 +69,6 @@ namespace UnityEngine
 		public float x, y, z;
 
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-		public Vector3(float x, float y) : this(x, y, 0) { }
 
 		public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
 		public static Vector3 forward { get { return new Vector3(0, 0, 1); } }
@@ -87,8 +84,6 @@ namespace UnityEngine
 			Vector3 d = a - b;
 			return (float)Math.Sqrt(d.x * d.x + d.y * d.y + d.z * d.z);
 		}
-
-		public override string ToString() { return string.Format("({0:F1}, {1:F1}, {2:F1})", x, y, z); }
 	}
 
 	public struct Quaternion
