@@ -9,7 +9,8 @@ using InfiniteRunner.Player;
 /// </summary>
 public static class Program
 {
-	const float Frame = 1f / 30f;
+	// A whole binary fraction keeps the distances exact.
+	const float Frame = 1f / 32f;
 
 	public static void Main()
 	{
