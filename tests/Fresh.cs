@@ -1,4 +1,5 @@
 using UnityEngine;
+using InfiniteRunner.Game;
 using InfiniteRunner.Player;
 using Xunit;
 
@@ -18,6 +19,28 @@ public abstract class Fresh
 		rock.tag = "Obstacle";
 		PlayerController.instance.SendMessage("OnTriggerEnter", rock.AddComponent<BoxCollider>());
 		Host.Frame(0.125f);
+	}
+
+	/// <summary>
+	/// Whether one of AudioManager's sources plays the clip.
+	/// </summary>
+	protected static bool Plays(AudioClip clip)
+	{
+		foreach (AudioSource source in AudioManager.instance.GetComponents<AudioSource>())
+		{
+			if (source.isPlaying && source.clip == clip) return true;
+		}
+		return false;
+	}
+
+	protected static bool Plays(SoundEffects effect)
+	{
+		return Plays(AudioManager.instance.soundEffects[(int)effect]);
+	}
+
+	protected static bool MusicPlays()
+	{
+		return Plays(AudioManager.instance.backgroundMusic[2]);
 	}
 
 	protected static T Add<T>(string name) where T : Component

@@ -31,9 +31,13 @@ public class MenuTests : Fresh
 		Assert.Equal(0, SpriteMgr.instance.startButtonLoginAllowed);
 		Host.Run(24f, F);
 		ProjectileManager.instance.audioReplayLoop();
+		AudioManager.instance.PlaySoundEffect(SoundEffects.collectedGiftSounddEffect);
 		Tap(ClickType.Pause);
 		Assert.Equal(0f, Time.timeScale);
 		Assert.False(ProjectileManager.instance.audio.isPlaying);
+		// The effects pause; the music goes on.
+		Assert.False(Plays(SoundEffects.collectedGiftSounddEffect));
+		Assert.True(MusicPlays());
 		Assert.True(GameManager.instance.panelPause.activeSelf);
 		int distance = DataManager.instance.GetDistance();
 		// The goal checks stop too: the first goal's 500 units, passed while paused, count only
@@ -46,6 +50,7 @@ public class MenuTests : Fresh
 		Tap(ClickType.Resume);
 		Assert.Equal(1f, Time.timeScale);
 		Assert.True(ProjectileManager.instance.audio.isPlaying);
+		Assert.True(Plays(SoundEffects.collectedGiftSounddEffect));
 		Assert.False(GameManager.instance.panelPause.activeSelf);
 		Host.Run(0.5f, F);
 		Assert.Equal(1, PlayerPrefs.GetInt("completed0Saved"));
@@ -61,6 +66,7 @@ public class MenuTests : Fresh
 		Tap(ClickType.Pause);
 		Tap(ClickType.Restart);
 		Assert.Equal(1f, Time.timeScale);
+		Assert.True(MusicPlays());
 		Assert.Equal(0, ProjectileManager.instance.tapNormal);
 		Assert.Equal(1, ProjectileManager.instance.canTapSkillOne);
 		Assert.Equal(100, ProjectileManager.instance.skill1BulletTimeFrame);
@@ -75,11 +81,28 @@ public class MenuTests : Fresh
 		ProjectileManager.instance.tapExpert = 1;
 		Tap(ClickType.Pause);
 		Tap(ClickType.MainMenuRestartSpecial);
+		Assert.True(MusicPlays());
 		Assert.Equal(0, ProjectileManager.instance.tapExpert);
 		Assert.Equal(0, SpriteMgr.instance.skillAccumulationBarAllowed);
 		Assert.Equal(1, SpriteMgr.instance.startButtonLoginAllowed);
 		Assert.True(GUIManager.instance.mainMenuPanel.activeSelf);
 		Assert.Equal(0, DataManager.instance.GetPlayCount());
+	}
+
+	[Fact]
+	public void LaunchShowsTheMainMenuWithWhatTheSceneHoldsHidden()
+	{
+		Launch();
+		GUIManager gui = GUIManager.instance;
+		Assert.True(gui.mainMenuPanel.activeSelf);
+		Assert.True(MusicPlays());
+		Assert.False(GameManager.instance.panelPause.activeSelf);
+		Assert.True(Scroll.instance.missionBypassOverallMenu.activeSelf);
+		Assert.False(Scroll.instance.customPurchaseMoreMissionBypase.activeSelf || Scroll.instance.customShopMenuforMissionBypass.activeSelf);
+		Assert.False(HighscoreAnim.instance.renderer.enabled);
+		Assert.Equal(7, gui.storeItemPreviews.Length);
+		Assert.All(gui.storeItemPreviews, p => Assert.False(p.activeSelf));
+		Assert.Equal("Player", PlayerController.instance.collider.tag);
 	}
 
 	[Fact]
@@ -171,6 +194,7 @@ public class MenuTests : Fresh
 		Tap(ClickType.EndGameFromRevive);
 		Tap(ClickType.MainMenuRestart);
 		Assert.True(gui.mainMenuPanel.activeSelf);
+		Assert.True(MusicPlays());
 		Assert.True(PlayerController.instance.LowPoly.renderer.enabled);
 		Assert.False(PlayerController.instance.burnDeathParticle.activeSelf);
 		Assert.Same(PlayerController.instance.normalTexture, PlayerController.instance.burnDeathTexture.renderer.material.mainTexture);
@@ -265,8 +289,14 @@ public class MenuTests : Fresh
 		Assert.True(sprites.settingMenu.activeSelf);
 		Assert.True(sprites.textSoundFXOn.activeSelf && sprites.textMusicOn.activeSelf);
 
+		AudioManager.instance.PlaySoundEffect(SoundEffects.collectedGiftSounddEffect);
 		Tap(ClickType.SoundFXOnOff);
 		Tap(ClickType.MusicOnOff);
+		// The switch silences the effects that play too.
+		foreach (AudioSource source in audio.GetComponents<AudioSource>())
+		{
+			if (source.clip == audio.soundEffects[(int)SoundEffects.collectedGiftSounddEffect]) Assert.Equal(0f, source.volume);
+		}
 		Assert.Equal(0f, audio.soundEffectsVolume);
 		Assert.Equal(0, audio.forPassVolume);
 		Assert.Equal(0f, audio.backgroundMusicVolume);
@@ -380,6 +410,9 @@ public class MenuTests : Fresh
 		Assert.Equal(1, NotificationsExample.instance.localNotificationsAsked);
 		Host.Frame(F);
 		Assert.False(offer.renderer.enabled || offer.collider.enabled);
+		// Used today: a second tap doesn't reach the offer.
+		Tap(ClickType.FreeCandyMenuVideo);
+		Assert.Equal(3, PlayerPrefs.GetInt("SecondaryCoins"));
 
 		PlayerPrefs.SetString("videoMenuTimer", DateTime.Now.AddDays(-1).AddMinutes(-1).ToBinary().ToString());
 		Host.Frame(F);

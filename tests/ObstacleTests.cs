@@ -144,6 +144,9 @@ public class ObstacleTests : Fresh
 
 		Collider shield = Hit(barrel, "PlusOneLife");
 		Assert.False(shield.enabled);
+		// The crash and the hit both sound.
+		Assert.True(Plays(SoundEffects.hoveryCrashExplodedSounddEffect));
+		Assert.True(Plays(SoundEffects.defaultBulletToObstaclesSounddEffect));
 		Assert.Equal(0, PowerUpManager.hoveryActive);
 		Assert.False(PowerUpManager.instance.hoveryCircleBar.activeSelf);
 		Assert.Equal(0, GUIManager.powerUpinProgress);
@@ -269,9 +272,7 @@ public class ObstacleTests : Fresh
 		Host.Frame(F);
 		GameObject burst = Clones().Single(g => g.name == "explodeParticlesSkill3(Clone)");
 		Near(new Vector3(3, 1, 40), burst.transform.position);
-		AudioSource fx = AudioManager.instance.GetComponents<AudioSource>()[0];
-		Assert.Same(AudioManager.instance.soundEffects[(int)SoundEffects.afterEffectLandExplosionSoundEffect], fx.clip);
-		Assert.True(fx.isPlaying);
+		Assert.True(Plays(SoundEffects.afterEffectLandExplosionSoundEffect));
 		Host.Frame(F);
 		Assert.Equal(before + 1, Clones().Count);
 

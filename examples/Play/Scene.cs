@@ -38,7 +38,8 @@ public static class Scene
 		Add<TextMgr>("TextMgr");
 		HighscoreAnim highscore = Add<HighscoreAnim>("HighscoreAnim");
 		highscore.gameObject.AddComponent<AudioSource>();
-		highscore.gameObject.AddComponent<SpriteRenderer>();
+		// The celebration starts hidden; HighscoreAnim shows it when a run beats the best.
+		highscore.gameObject.AddComponent<SpriteRenderer>().enabled = false;
 		Add<SocialMgr>("SocialMgr");
 		Add<AdcolonyMgr>("AdcolonyMgr");
 		Add<NotificationsExample>("NotificationsExample");
@@ -48,6 +49,7 @@ public static class Scene
 
 		PlayerController player = Add<PlayerController>("Player");
 		player.tag = "Player";
+		player.gameObject.AddComponent<BoxCollider>();
 		player.gameObject.AddComponent<PlayerAnimation>();
 		player.gameObject.AddComponent<ProjectileManager>().gameObject.AddComponent<AudioSource>();
 
@@ -84,6 +86,8 @@ public static class Scene
 		GameObject buttonsRoot = Child(root, "Buttons", false);
 		foreach (ClickType clickType in Enum.GetValues(typeof(ClickType)))
 		{
+			// The free-candy offer is its own button (below).
+			if (clickType == ClickType.FreeCandyMenuVideo) continue;
 			buttons[clickType] = Child(buttonsRoot, clickType.ToString());
 			buttons[clickType].AddComponent<GUIClickEventReceiver>().clickType = clickType;
 		}
@@ -95,12 +99,27 @@ public static class Scene
 		missions.completedMissionPopUp = Child(gui.inGameMissionCompletePanel, "completedMissionPopUp").GetComponent<SpriteRenderer>();
 		missions.completedMissionPopUpTexture = Blanks<Sprite>(71);
 
+		// A preview for each of the store's 7 items, hidden until the store shows it.
+		gui.storeItemPreviews = new GameObject[7];
+		for (int i = 0; i < 7; i++)
+		{
+			gui.storeItemPreviews[i] = Child(gui.gameObject, "storeItemPreview" + i);
+			gui.storeItemPreviews[i].SetActive(false);
+		}
+
 		foreach (Component c in root.GetComponentsInChildren<MonoBehaviour>(true)) Fill(c);
 
 		// The free-candy offer and the crash pulse sit on objects that the managers name.
 		sprites.menuVideoCandyGift.AddComponent<Animator>();
 		sprites.menuVideoCandyGift.AddComponent<freeCandyMenuMgrPersonal>();
+		sprites.menuVideoCandyGift.AddComponent<GUIClickEventReceiver>().clickType = ClickType.FreeCandyMenuVideo;
+		buttons[ClickType.FreeCandyMenuVideo] = sprites.menuVideoCandyGift;
 		player.OnePlusLifeCollider.AddComponent<OnePlusLifeColliderAnim>();
+
+		// What the scene file holds hidden.
+		game.panelPause.SetActive(false);
+		scroll.customPurchaseMoreMissionBypase.SetActive(false);
+		scroll.customShopMenuforMissionBypass.SetActive(false);
 
 		root.SetActive(true);
 	}
@@ -110,7 +129,12 @@ public static class Scene
 	/// </summary>
 	public static void Tap(ClickType clickType)
 	{
-		buttons[clickType].SendMessage("OnClick");
+		// The touch reaches only a shown button whose collider is on.
+		GameObject button = buttons[clickType];
+		if (button.activeInHierarchy && button.collider.enabled)
+		{
+			button.SendMessage("OnClick");
+		}
 	}
 
 	static UILabel Label(GameObject parent, string name)

@@ -25,14 +25,19 @@ namespace InfiniteRunner.Game
 		/// </summary>
 		public int forPassVolume = 1;
 
-		private AudioSource soundEffectsSource;
+		// A source for each effect, so that effects asked for together play together.
+		private AudioSource[] soundEffectsSources;
 		private AudioSource musicSource;
 		private List<AudioSource> pausedSources = new List<AudioSource>();
 
 		public void Awake()
 		{
 			instance = this;
-			soundEffectsSource = gameObject.AddComponent<AudioSource>();
+			soundEffectsSources = new AudioSource[soundEffects.Length];
+			for (int i = 0; i < soundEffects.Length; i++)
+			{
+				soundEffectsSources[i] = gameObject.AddComponent<AudioSource>();
+			}
 			musicSource = gameObject.AddComponent<AudioSource>();
 			musicSource.loop = true;
 		}
@@ -49,9 +54,10 @@ namespace InfiniteRunner.Game
 
 		public void PlaySoundEffect(SoundEffects soundEffect)
 		{
-			soundEffectsSource.clip = soundEffects[(int)soundEffect];
-			soundEffectsSource.volume = soundEffectsVolume;
-			soundEffectsSource.Play();
+			AudioSource source = soundEffectsSources[(int)soundEffect];
+			source.clip = soundEffects[(int)soundEffect];
+			source.volume = soundEffectsVolume;
+			source.Play();
 		}
 
 		public void PlayBackgroundMusic(bool play, int track)
@@ -68,9 +74,12 @@ namespace InfiniteRunner.Game
 			}
 		}
 
+		/// <summary>
+		/// Pauses the effects that play; the music goes on.
+		/// </summary>
 		public void stopAllAudio()
 		{
-			foreach (AudioSource source in new AudioSource[] { soundEffectsSource, musicSource })
+			foreach (AudioSource source in soundEffectsSources)
 			{
 				if (source.isPlaying)
 				{
@@ -92,7 +101,10 @@ namespace InfiniteRunner.Game
 		public void MuteAllAudioListenerForSoundFx(float volume, int pass)
 		{
 			soundEffectsVolume = volume;
-			soundEffectsSource.volume = volume;
+			foreach (AudioSource source in soundEffectsSources)
+			{
+				source.volume = volume;
+			}
 			forPassVolume = pass;
 		}
 	}
