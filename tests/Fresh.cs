@@ -15,10 +15,19 @@ public abstract class Fresh
 	/// </summary>
 	protected static void Crash()
 	{
-		GameObject rock = new GameObject("Rock");
-		rock.tag = "Obstacle";
-		PlayerController.instance.SendMessage("OnTriggerEnter", rock.AddComponent<BoxCollider>());
+		Touch("Obstacle");
 		Host.Frame(0.125f);
+	}
+
+	/// <summary>
+	/// The runner runs into a thing with this tag: an obstacle, a pickup.
+	/// </summary>
+	protected static GameObject Touch(string tag)
+	{
+		GameObject thing = new GameObject(tag);
+		thing.tag = tag;
+		PlayerController.instance.SendMessage("OnTriggerEnter", thing.AddComponent<BoxCollider>());
+		return thing;
 	}
 
 	/// <summary>

@@ -134,15 +134,17 @@ public class ObstacleTests : Fresh
 		Scene.Build();
 		Host.Frame(F);
 		PlayerController player = PlayerController.instance;
-		Collider pulse = player.OnePlusLifeCollider.collider;
-		Assert.False(pulse.enabled);
-		PowerUpManager.hoveryActive = 1;
-		PowerUpManager.instance.hoveryCircleBar.SetActive(true);
-		GUIManager.powerUpinProgress = 1;
+		Collider shield = player.OnePlusLifeCollider.collider;
+		Assert.False(shield.enabled);
+		GameManager.instance.StartGame(false);
+		Touch("Hovery");
+		Assert.True(shield.enabled);
+		Assert.Equal(1, PowerUpManager.hoveryActive);
+		Assert.True(player.hoveryVehicle.activeSelf && player.powerUpParticlesFive.activeSelf);
 		Obstacle_Barrel01 barrel = Spawn<Obstacle_Barrel01>("Barrel");
 		Host.Frame(F);
 
-		Collider shield = Hit(barrel, "PlusOneLife");
+		barrel.SendMessage("OnTriggerEnter", shield);
 		Assert.False(shield.enabled);
 		// The crash and the hit both sound.
 		Assert.True(Plays(SoundEffects.hoveryCrashExplodedSounddEffect));
@@ -152,12 +154,13 @@ public class ObstacleTests : Fresh
 		Assert.Equal(0, GUIManager.powerUpinProgress);
 		Assert.False(player.hoveryVehicle.activeSelf);
 
+		// Then the shield's collider pulses once.
 		Host.Run(0.375f, F);
-		Assert.False(pulse.enabled);
+		Assert.False(shield.enabled);
 		Host.Frame(F);
-		Assert.True(pulse.enabled);
+		Assert.True(shield.enabled);
 		Host.Frame(F);
-		Assert.False(pulse.enabled);
+		Assert.False(shield.enabled);
 	}
 
 	[Fact]

@@ -115,6 +115,124 @@ public class RunTests : Fresh
 	}
 
 	[Fact]
+	public void PickupsAreCountedDoubledUnderDoubleCoinAndSavedAtGameOver()
+	{
+		PlayerPrefs.SetInt("Coins", 10);
+		Scene.Build();
+		Host.Frame(F);
+		GameManager.instance.StartGame(false);
+		GameObject pizza = Touch("Coin");
+		Assert.False(pizza.activeSelf);
+		Touch("SecondaryCoin");
+		Touch("DoubleCoin");
+		Assert.True(PowerUpManager.instance.doubleCoinCircleBar.activeSelf);
+		Touch("Coin");
+		Host.Frame(F);
+		Assert.Equal(3, DataManager.instance.GetLevelCoins(true));
+		Assert.Equal(1, DataManager.instance.GetLevelCoins(false));
+		Assert.Equal("3", SpriteMgr.instance.pizzaCount.text);
+		Assert.Equal("1", SpriteMgr.instance.candyCount.text);
+
+		Crash();
+		DataManager.instance.GameOver();
+		Assert.Equal(13, DataManager.instance.GetTotalCoins(true));
+		Assert.Equal(1, DataManager.instance.GetTotalCoins(false));
+		Assert.Equal(1, DataManager.instance.TotalLifetimePowerPickUp());
+	}
+
+	[Fact]
+	public void PowerUpLastsLongerForEachLevelAndEndsWithItsGearHidden()
+	{
+		Scene.Build();
+		Host.Frame(F);
+		PowerUpManager powerUps = PowerUpManager.instance;
+		PlayerController player = PlayerController.instance;
+		GameManager.instance.StartGame(false);
+		Touch("SpeedBoost");
+		Assert.True(powerUps.speedBoostCircleBar.activeSelf);
+		Assert.True(player.powerUpParticlesThree.activeSelf);
+		Assert.Equal(1, GUIManager.powerUpinProgress);
+		Assert.True(powerUps.audio.isPlaying);
+		// Level 0: ten seconds, at twice the speed.
+		Host.Run(9.875f, F);
+		Assert.Equal(395, DataManager.instance.GetDistance());
+		Assert.Equal(1, PowerUpManager.speedBoostActive);
+		Host.Run(0.125f, F);
+		Assert.False(powerUps.speedBoostCircleBar.activeSelf);
+		Assert.False(player.powerUpParticlesThree.activeSelf);
+		Assert.Equal(0, PowerUpManager.speedBoostActive);
+		Assert.Equal(0, GUIManager.powerUpinProgress);
+		Assert.False(powerUps.audio.isPlaying);
+		Host.Run(1f, F);
+		Assert.Equal(420, DataManager.instance.GetDistance());
+
+		// Level 2: twenty seconds.
+		PlayerPrefs.SetInt("MagnetLevel", 2);
+		Touch("Magnet");
+		Host.Run(19.875f, F);
+		Assert.True(powerUps.coinMagnetCircleBar.activeSelf);
+		Assert.True(player.magnetHolder.activeSelf && player.coinMagnetTrigger.activeSelf);
+		Host.Run(0.125f, F);
+		Assert.False(powerUps.coinMagnetCircleBar.activeSelf);
+		Assert.False(player.magnetHolder.activeSelf || player.coinMagnetTrigger.activeSelf);
+
+		// A new pickup ends the one in progress.
+		Touch("Magnet");
+		Touch("DoubleCoin");
+		Assert.False(player.magnetHolder.activeSelf || powerUps.coinMagnetCircleBar.activeSelf);
+		Assert.True(powerUps.doubleCoinCircleBar.activeSelf);
+		Assert.Equal(4, PowerUpManager.powerUpPickupCount);
+	}
+
+	[Fact]
+	public void JumpsAndSlidesCountOnlyWhileRunningAndAJumpGoalIsMet()
+	{
+		Scene.Build();
+		Host.Frame(F);
+		PlayerController player = PlayerController.instance;
+		Host.PressKey(KeyCode.UpArrow);
+		Host.Frame(F);
+		Assert.Equal(0f, player.transform.position.y);
+
+		GameManager.instance.StartGame(false);
+		Host.PressKey(KeyCode.UpArrow);
+		Host.Frame(F);
+		Assert.Equal(1, DataManager.instance.GetJumpCount());
+		Assert.Equal(3f, player.transform.position.y);
+		Host.Run(0.75f, F);
+		Assert.Equal(0f, player.transform.position.y);
+
+		Host.PressKey(KeyCode.DownArrow);
+		Host.Frame(F);
+		Assert.Equal(1, DataManager.instance.GetSlideCount());
+		Assert.True(player.slideParticles.activeSelf);
+		Host.Run(0.75f, F);
+		Assert.False(player.slideParticles.activeSelf);
+
+		GameManager.instance.PauseGame(true);
+		Host.PressKey(KeyCode.UpArrow);
+		Host.Frame(F);
+		Assert.Equal(1, DataManager.instance.GetJumpCount());
+		GameManager.instance.PauseGame(false);
+
+		// Goal 4: a hundred jumps in one run.
+		for (int i = 1; i < 99; i++)
+		{
+			Host.PressKey(KeyCode.UpArrow);
+			Host.Frame(F);
+		}
+		Host.Run(0.25f, F);
+		Assert.Equal(0, PlayerPrefs.GetInt("completed4Saved"));
+		Host.PressKey(KeyCode.UpArrow);
+		Host.Frame(F);
+		Assert.Equal(1, PlayerPrefs.GetInt("completed4Saved"));
+		Crash();
+		DataManager.instance.GameOver();
+		Assert.Equal(100, DataManager.instance.GetJumpCountTotal());
+		Assert.Equal(1, DataManager.instance.GetSlideCountTotal());
+	}
+
+	[Fact]
 	public void ReviveIsPaidInCandiesThatCostMoreEachTime()
 	{
 		Scene.Build();

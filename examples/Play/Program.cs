@@ -5,12 +5,23 @@ using InfiniteRunner.Player;
 
 /// <summary>
 /// The start: plays the host's part. It loads the scene, runs frames and delivers what a player
-/// and the world would: taps on the buttons (Start, Pause, Resume, Revive, End game), a crash.
+/// and the world would: taps on the buttons (Start, Pause, Resume, Revive, End game), pickups, a
+/// jump, crashes.
 /// </summary>
 public static class Program
 {
 	// A whole binary fraction keeps the distances exact.
 	const float Frame = 1f / 32f;
+
+	/// <summary>
+	/// The runner runs into a thing with this tag: an obstacle, a pickup.
+	/// </summary>
+	static void Touch(string tag)
+	{
+		GameObject thing = new GameObject(tag);
+		thing.tag = tag;
+		PlayerController.instance.SendMessage("OnTriggerEnter", thing.AddComponent<BoxCollider>());
+	}
 
 	public static void Main()
 	{
@@ -19,7 +30,13 @@ public static class Program
 		Console.WriteLine("Main menu shown: " + GUIManager.instance.mainMenuPanel.activeSelf);
 
 		Scene.Tap(ClickType.StartGame);
-		Host.Run(26f, Frame);
+		Host.Run(4f, Frame);
+		// On the road: three pizzas, two candies, a Double Coin, then two pizzas counted twice; a jump.
+		foreach (string tag in new[] { "Coin", "Coin", "Coin", "SecondaryCoin", "SecondaryCoin", "DoubleCoin", "Coin", "Coin" }) Touch(tag);
+		Host.PressKey(KeyCode.UpArrow);
+		Host.Frame(Frame);
+		Console.WriteLine("Picked up " + DataManager.instance.GetLevelCoins(true) + " pizzas, " + DataManager.instance.GetLevelCoins(false) + " candies, " + PowerUpManager.powerUpPickupCount + " power-up; jumped " + DataManager.instance.GetJumpCount() + " time(s), in the air: " + PlayerController.instance.transform.position.y);
+		Host.Run(22f - Frame, Frame);
 		Console.WriteLine("Ran " + DataManager.instance.GetDistance() + " units; goal panel shows \"" + GUIManager.instance.inGameMissionCompleteText.text + "\": " + GUIManager.instance.inGameMissionCompletePanel.activeSelf);
 		GUIManager.instance.inGameMissionCompletePanel.SendMessage("AnimationComplete");
 		Host.Frame(Frame);
@@ -31,14 +48,18 @@ public static class Program
 		Scene.Tap(ClickType.Resume);
 		Host.Run(2f, Frame);
 
-		// The runner crashes into an obstacle; with no candies to revive, the run ends.
-		GameObject obstacle = new GameObject("Rock");
-		obstacle.tag = "Obstacle";
-		PlayerController.instance.SendMessage("OnTriggerEnter", obstacle.AddComponent<BoxCollider>());
+		// The runner crashes into an obstacle and revives with one of this run's candies; at the
+		// next crash the revive costs two, one more than are left, and the run ends.
+		Touch("Obstacle");
 		Host.Frame(Frame);
 		Console.WriteLine("Crashed; revive prompt shows: " + SpriteMgr.instance.revivePanel.activeSelf);
 		Scene.Tap(ClickType.Revive);
-		Console.WriteLine("Revive with " + DataManager.instance.GetTotalCoins(false) + " candies; \"purchase more\" shows: " + GameManager.instance.customPurchaseMoreRevive.activeSelf);
+		Console.WriteLine("Revived for 1 candy: " + !SpriteMgr.instance.revivePanel.activeSelf);
+		Host.Run(1f, Frame);
+		Touch("Obstacle");
+		Host.Frame(Frame);
+		Scene.Tap(ClickType.Revive);
+		Console.WriteLine("Revive for " + DataManager.instance.GetReviveCost() + " with " + DataManager.instance.GetLevelCoins(false) + " candy; \"purchase more\" shows: " + GameManager.instance.customPurchaseMoreRevive.activeSelf);
 		Scene.Tap(ClickType.backToReviveFromCustomShopPizzaPackMenu);
 		Scene.Tap(ClickType.EndGameFromRevive);
 		Host.Frame(Frame);
@@ -52,6 +73,7 @@ public static class Program
 		Console.WriteLine("  multiplier: " + MissionManager.instance.GetScoreMultiplier().ToString("0.0"));
 		Console.WriteLine("  goals done: " + goals);
 		Console.WriteLine("  high score: " + DataManager.instance.GetHighScore());
+		Console.WriteLine("  jumps:      " + DataManager.instance.GetJumpCountTotal());
 		Console.WriteLine("  saved coins: " + DataManager.instance.GetTotalCoins(true) + " pizzas, " + DataManager.instance.GetTotalCoins(false) + " candies");
 	}
 }

@@ -116,10 +116,17 @@ public static class Scene
 		buttons[ClickType.FreeCandyMenuVideo] = sprites.menuVideoCandyGift;
 		player.OnePlusLifeCollider.AddComponent<OnePlusLifeColliderAnim>();
 
+		// The hovery's shield, which the obstacles crash on.
+		player.OnePlusLifeCollider.tag = "PlusOneLife";
+
 		// What the scene file holds hidden.
-		game.panelPause.SetActive(false);
-		scroll.customPurchaseMoreMissionBypase.SetActive(false);
-		scroll.customShopMenuforMissionBypass.SetActive(false);
+		foreach (GameObject hidden in new GameObject[] { game.panelPause, scroll.customPurchaseMoreMissionBypase, scroll.customShopMenuforMissionBypass,
+			powerUps.coinMagnetCircleBar, powerUps.doubleCoinCircleBar, powerUps.speedBoostCircleBar, powerUps.hoveryCircleBar,
+			player.magnetHolder, player.coinMagnetTrigger, player.hoveryVehicle, player.slideParticles, player.powerUpParticlesOne,
+			player.powerUpParticlesTwo, player.powerUpParticlesThree, player.powerUpParticlesFour, player.powerUpParticlesFive })
+		{
+			hidden.SetActive(false);
+		}
 
 		root.SetActive(true);
 	}

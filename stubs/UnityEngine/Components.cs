@@ -112,7 +112,7 @@ namespace UnityEngine
 		public static void DeleteAll() { saved.Clear(); }
 	}
 
-	public enum KeyCode { Escape = 27, C = 99 }
+	public enum KeyCode { Escape = 27, C = 99, UpArrow = 273, DownArrow = 274 }
 
 	public static class Input
 	{

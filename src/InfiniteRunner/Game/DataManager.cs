@@ -39,6 +39,7 @@ namespace InfiniteRunner.Game
 			jumpCount = 0;
 			slideCount = 0;
 			reviveTotalLevel = 0;
+			PowerUpManager.powerUpPickupCount = 0;
 			runStartZ = PlayerController.instance.transform.position.z;
 		}
 
@@ -56,6 +57,31 @@ namespace InfiniteRunner.Game
 		public int GetLevelCoins(bool primary)
 		{
 			return primary ? levelCoins : levelSecondaryCoins;
+		}
+
+		/// <summary>
+		/// A pizza (true) or a candy (false) picked up; pizzas count twice while Double Coin runs.
+		/// </summary>
+		public void AddToCoins(bool primary)
+		{
+			if (!primary)
+			{
+				levelSecondaryCoins++;
+			}
+			else
+			{
+				levelCoins += PowerUpManager.instance.doubleCoinCircleBar.activeSelf ? 2 : 1;
+			}
+		}
+
+		public void AddToJumpCount()
+		{
+			jumpCount++;
+		}
+
+		public void AddToSlideCount()
+		{
+			slideCount++;
 		}
 
 		public int GetJumpCount()

@@ -43,7 +43,10 @@ namespace InfiniteRunner.Game
 		private static readonly string[] characterKeys = { "Runner", "Escaper", "Destroyer" };
 		private static readonly int[] characterPrices = { 0, 5000, 10000 };
 		private static readonly string[] powerUpTitles = { "Double Coin", "Coin Magnet", "Speed Boost", "Hovery" };
-		private static readonly string[] powerUpKeys = { "DoubleCoin", "Magnet", "SpeedBoost", "Hovery" };
+		/// <summary>
+		/// The power-ups' keys, as the store keeps their levels and as their pickups are tagged.
+		/// </summary>
+		public static readonly string[] powerUpKeys = { "DoubleCoin", "Magnet", "SpeedBoost", "Hovery" };
 		// The price of each next level; a power-up is full after the last.
 		private static readonly int[] powerUpLevelPrices = { 1000, 2500, 5000, 15000, 30000 };
 

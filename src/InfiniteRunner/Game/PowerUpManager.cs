@@ -1,15 +1,21 @@
+using System.Collections;
 using UnityEngine;
+using InfiniteRunner.Player;
 
 namespace InfiniteRunner.Game
 {
 	/// <summary>
-	/// Ends the power-up in progress. Its loop sound plays on this object's AudioSource.
+	/// Starts the power-up that the runner picks up and ends it when its time is up. Its loop
+	/// sound plays on this object's AudioSource.
 	/// </summary>
 	public class PowerUpManager : MonoBehaviour
 	{
 		public static PowerUpManager instance;
 		public static int hoveryActive;
 		public static int speedBoostActive;
+		/// <summary>
+		/// The power-ups picked up in this run.
+		/// </summary>
 		public static int powerUpPickupCount;
 
 		public GameObject coinMagnetCircleBar;
@@ -17,16 +23,70 @@ namespace InfiniteRunner.Game
 		public GameObject speedBoostCircleBar;
 		public GameObject hoveryCircleBar;
 
+		// Seconds that a power-up lasts, and how many more for each level bought in the store.
+		public float powerUpTime = 10f;
+		public float powerUpTimePerLevel = 5f;
+
+		private float powerUpTimeLeft;
+
 		public void Awake()
 		{
 			instance = this;
 		}
 
 		/// <summary>
-		/// Only one power-up runs at a time, so every bar and flag is cleared.
+		/// The power-up named by its store key ("DoubleCoin", "Magnet", "SpeedBoost", "Hovery")
+		/// ends the one in progress and runs for its level's time.
+		/// </summary>
+		public void ActivatePowerUp(string key)
+		{
+			DeactivatePowerUp();
+			powerUpPickupCount++;
+			PlayerController player = PlayerController.instance;
+			// Each power-up's particles, in the store's order.
+			GameObject[] particles = { player.powerUpParticlesOne, player.powerUpParticlesTwo, player.powerUpParticlesThree, player.powerUpParticlesFour };
+			particles[System.Array.IndexOf(GUIManager.powerUpKeys, key)].SetActive(true);
+			switch (key)
+			{
+				case "DoubleCoin":
+					doubleCoinCircleBar.SetActive(true);
+					break;
+				case "Magnet":
+					coinMagnetCircleBar.SetActive(true);
+					player.magnetHolder.SetActive(true);
+					player.coinMagnetTrigger.SetActive(true);
+					break;
+				case "SpeedBoost":
+					speedBoostCircleBar.SetActive(true);
+					speedBoostActive = 1;
+					break;
+				case "Hovery":
+					hoveryCircleBar.SetActive(true);
+					hoveryActive = 1;
+					player.hoveryVehicle.SetActive(true);
+					player.powerUpParticlesFive.SetActive(true);
+					// The shield that the obstacles crash on.
+					player.OnePlusLifeCollider.collider.enabled = true;
+					break;
+			}
+			GUIManager.powerUpinProgress = 1;
+			audio.Play();
+			powerUpTimeLeft = powerUpTime + powerUpTimePerLevel * PlayerPrefs.GetInt(key + "Level");
+			StartCoroutine("PowerUpTimer");
+		}
+
+		IEnumerator PowerUpTimer()
+		{
+			yield return new WaitForSeconds(powerUpTimeLeft);
+			DeactivatePowerUp();
+		}
+
+		/// <summary>
+		/// Only one power-up runs at a time, so every bar, flag and piece of gear is cleared.
 		/// </summary>
 		public void DeactivatePowerUp()
 		{
+			StopCoroutine("PowerUpTimer");
 			coinMagnetCircleBar.SetActive(false);
 			doubleCoinCircleBar.SetActive(false);
 			speedBoostCircleBar.SetActive(false);
@@ -34,6 +94,12 @@ namespace InfiniteRunner.Game
 			hoveryActive = 0;
 			speedBoostActive = 0;
 			GUIManager.powerUpinProgress = 0;
+			PlayerController player = PlayerController.instance;
+			foreach (GameObject gear in new GameObject[] { player.magnetHolder, player.coinMagnetTrigger, player.hoveryVehicle, player.powerUpParticlesOne, player.powerUpParticlesTwo, player.powerUpParticlesThree, player.powerUpParticlesFour, player.powerUpParticlesFive })
+			{
+				gear.SetActive(false);
+			}
+			player.OnePlusLifeCollider.collider.enabled = false;
 			audioStoppingLoop();
 		}
 

@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 using InfiniteRunner.Game;
 
@@ -5,14 +6,23 @@ namespace InfiniteRunner.Player
 {
 	/// <summary>
 	/// The runner: moves forward at passForwardSpeed units a second while a run goes on and the
-	/// game isn't paused, and crashes into obstacles tagged "Obstacle". Holds the gear and effect
-	/// objects that the buttons and obstacles switch.
+	/// game isn't paused, jumps (UpArrow) and slides (DownArrow), picks up pizzas, candies and
+	/// power-ups, and crashes into obstacles tagged "Obstacle". Holds the gear and effect objects
+	/// that the buttons and obstacles switch.
 	/// </summary>
 	public class PlayerController : MonoBehaviour
 	{
 		public static PlayerController instance;
 
+		/// <summary>
+		/// The speed now: runSpeed, or speedBoostSpeed while Speed Boost runs.
+		/// </summary>
 		public float passForwardSpeed = 20f;
+		public float runSpeed = 20f;
+		public float speedBoostSpeed = 40f;
+		public float jumpHeight = 3f;
+		public float jumpTime = 0.75f;
+		public float slideTime = 0.75f;
 		public int skillBarButton;
 		public int startSkillDonutExplosionTimes;
 
@@ -55,17 +65,59 @@ namespace InfiniteRunner.Player
 		{
 			if (GameManager.instance.gameActive == 1 && GameManager.instance.gamePaused == 0)
 			{
+				passForwardSpeed = PowerUpManager.speedBoostActive == 1 ? speedBoostSpeed : runSpeed;
 				transform.Translate(Vector3.forward * Time.deltaTime * passForwardSpeed, Space.World);
+				if (Input.GetKeyDown(KeyCode.UpArrow))
+				{
+					DataManager.instance.AddToJumpCount();
+					StopCoroutine("Jump");
+					StartCoroutine("Jump");
+				}
+				if (Input.GetKeyDown(KeyCode.DownArrow))
+				{
+					DataManager.instance.AddToSlideCount();
+					StopCoroutine("Slide");
+					StartCoroutine("Slide");
+				}
 			}
+		}
+
+		IEnumerator Jump()
+		{
+			transform.position = new Vector3(transform.position.x, startPosition.y + jumpHeight, transform.position.z);
+			yield return new WaitForSeconds(jumpTime);
+			transform.position = new Vector3(transform.position.x, startPosition.y, transform.position.z);
+		}
+
+		IEnumerator Slide()
+		{
+			slideParticles.SetActive(true);
+			yield return new WaitForSeconds(slideTime);
+			slideParticles.SetActive(false);
 		}
 
 		public void OnTriggerEnter(Collider other)
 		{
-			if (other.gameObject.tag == "Obstacle" && GameManager.instance.gameActive == 1)
+			if (GameManager.instance.gameActive != 1)
+			{
+				return;
+			}
+			string tag = other.gameObject.tag;
+			if (tag == "Obstacle")
 			{
 				LowPoly.renderer.enabled = false;
 				burnDeathParticle.SetActive(true);
 				GameManager.instance.GameOver();
+			}
+			else if (tag == "Coin" || tag == "SecondaryCoin")
+			{
+				DataManager.instance.AddToCoins(tag == "Coin");
+				other.gameObject.SetActive(false);
+			}
+			else if (System.Array.IndexOf(GUIManager.powerUpKeys, tag) >= 0)
+			{
+				PowerUpManager.instance.ActivatePowerUp(tag);
+				other.gameObject.SetActive(false);
 			}
 		}
 
