@@ -8,7 +8,14 @@ using Xunit;
 
 public abstract class Fresh
 {
-	protected Fresh() { Host.Reset(); }
+	protected Fresh()
+	{
+		Host.Reset();
+		// As in a new process, the game's static counters start from zero.
+		DataManager.skillBarReload = 0;
+		PowerUpManager.hoveryActive = PowerUpManager.speedBoostActive = PowerUpManager.powerUpPickupCount = 0;
+		GUIManager.powerUpinProgress = 0;
+	}
 
 	/// <summary>
 	/// The runner hits an obstacle; a frame passes.

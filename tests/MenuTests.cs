@@ -40,12 +40,14 @@ public class MenuTests : Fresh
 		Assert.True(MusicPlays());
 		Assert.True(GameManager.instance.panelPause.activeSelf);
 		int distance = DataManager.instance.GetDistance();
+		int skillBar = DataManager.skillBarReload;
 		// The goal checks stop too: the first goal's 500 units, passed while paused, count only
 		// after the resume.
 		PlayerController.instance.transform.Translate(new Vector3(0, 0, 40));
 		Host.Run(2f, F);
 		Assert.Equal(distance + 40, DataManager.instance.GetDistance());
 		Assert.Equal(0, PlayerPrefs.GetInt("completed0Saved"));
+		Assert.Equal(skillBar, DataManager.skillBarReload);
 
 		Tap(ClickType.Resume);
 		Assert.Equal(1f, Time.timeScale);
@@ -56,13 +58,12 @@ public class MenuTests : Fresh
 		Assert.Equal(1, PlayerPrefs.GetInt("completed0Saved"));
 
 		// A skill and a power-up in progress, then Restart from the pause panel.
-		ProjectileManager.instance.tapNormal = 1;
-		ProjectileManager.instance.canTapSkillOne = 0;
-		ProjectileManager.instance.skill1BulletTimeFrame = 3;
+		Host.Run(12.75f, F);
+		Assert.True(SpriteMgr.instance.startSkillButtonCollider.activeSelf);
+		Tap(ClickType.StartSkillButton);
+		Assert.Equal(1, ProjectileManager.instance.tapNormal);
 		PlayerAnimation.instance.skillExpert = 1;
-		PowerUpManager.hoveryActive = 1;
-		PowerUpManager.instance.hoveryCircleBar.SetActive(true);
-		DataManager.skillBarReload = 5;
+		Touch("Hovery");
 		Tap(ClickType.Pause);
 		Tap(ClickType.Restart);
 		Assert.Equal(1f, Time.timeScale);
@@ -73,10 +74,14 @@ public class MenuTests : Fresh
 		Assert.Equal(0, PlayerAnimation.instance.skillExpert);
 		Assert.Equal(0, PowerUpManager.hoveryActive);
 		Assert.False(PowerUpManager.instance.hoveryCircleBar.activeSelf);
-		Assert.Equal(0, DataManager.skillBarReload);
+		Assert.Equal(1, DataManager.skillBarReload);
 		Assert.Equal(1, SpriteMgr.instance.skillAccumulationBarAllowed);
 		Assert.Equal(0, DataManager.instance.GetPlayCount());
 		Assert.InRange(DataManager.instance.GetDistance(), 1, 3);
+		// The skill's reverts were stopped: nothing of it counts on in the new run.
+		Host.Run(15f, F);
+		Assert.Equal(100, ProjectileManager.instance.skill1BulletTimeFrame);
+		Assert.Equal(121, DataManager.skillBarReload);
 
 		ProjectileManager.instance.tapExpert = 1;
 		Tap(ClickType.Pause);
@@ -87,6 +92,97 @@ public class MenuTests : Fresh
 		Assert.Equal(1, SpriteMgr.instance.startButtonLoginAllowed);
 		Assert.True(GUIManager.instance.mainMenuPanel.activeSelf);
 		Assert.Equal(0, DataManager.instance.GetPlayCount());
+	}
+
+	[Fact]
+	public void SkillBarShowsTheButtonWhoseTapRunsSkillOneForItsFrames()
+	{
+		Launch();
+		ProjectileManager skills = ProjectileManager.instance;
+		SpriteMgr sprites = SpriteMgr.instance;
+		GameObject button = sprites.startSkillButtonCollider;
+		HoverSkillOne guns = Scene.root.GetComponentsInChildren<HoverSkillOne>(true)[0];
+		Tap(ClickType.StartGame);
+		// A tap before the button shows starts nothing.
+		Tap(ClickType.StartSkillButton);
+		Assert.Equal(0, skills.tapNormal);
+		Host.Run(37.125f, F);
+		Assert.False(button.activeSelf);
+		Host.Frame(F);
+		Assert.Equal(300, DataManager.skillBarReload);
+		Assert.True(button.activeSelf);
+		Assert.True(sprites.startSkill1TextureProgress.activeSelf);
+		Assert.Equal(0, sprites.skillAccumulationBarAllowed);
+
+		Tap(ClickType.StartSkillButton);
+		Assert.False(button.activeSelf);
+		Assert.Equal(1, PlayerController.instance.skillBarButton);
+		Assert.Equal(0, PlayerPrefs.GetInt("skillReloadBarAllowed"));
+		Assert.Equal(1, PlayerAnimation.instance.skillNormal);
+		Assert.True(skills.skillOneSmasherCollider.activeSelf);
+		Assert.Equal(0, skills.canTapSkillOne);
+		Assert.True(guns.machineGunOne.isPlaying);
+		// A hundred frames.
+		Host.Run(12f, F);
+		Assert.Equal(3, skills.skill1BulletTimeFrame);
+		Assert.Equal(1, skills.tapNormal);
+		Assert.Equal(300, DataManager.skillBarReload);
+
+		Host.Run(0.5f, F);
+		Assert.Equal(0, skills.tapNormal);
+		Assert.Equal(0, PlayerAnimation.instance.skillNormal);
+		Assert.False(skills.skillOneSmasherCollider.activeSelf);
+		Assert.False(guns.machineGunOne.isPlaying);
+		Assert.Equal(100, skills.skill1BulletTimeFrame);
+		Assert.Equal(1, skills.canTapSkillOne);
+		Assert.False(sprites.startSkill1TextureProgress.activeSelf);
+		Assert.Equal(0, PlayerController.instance.skillBarButton);
+		Assert.Equal(1, sprites.skillAccumulationBarAllowed);
+		// The bar fills again.
+		Assert.Equal(0, DataManager.skillBarReload);
+		Host.Frame(F);
+		Assert.Equal(1, DataManager.skillBarReload);
+	}
+
+	[Fact]
+	public void LaterStagesGiveSkillTwoAndThree()
+	{
+		Launch();
+		ProjectileManager skills = ProjectileManager.instance;
+		SpriteMgr sprites = SpriteMgr.instance;
+		Tap(ClickType.StartGame);
+		Host.Run(74.875f, F);
+		Assert.Equal(600, DataManager.skillBarReload);
+		Assert.True(sprites.startSkill2TextureProgress.activeSelf);
+		Assert.False(sprites.startSkill1TextureProgress.activeSelf);
+
+		Tap(ClickType.StartSkillButton);
+		Assert.Equal(2, PlayerController.instance.skillBarButton);
+		Assert.Equal(1, PlayerAnimation.instance.skillAdvance);
+		Assert.True(PlayerController.instance.coinMagnetTrigger.activeSelf);
+		Assert.True(skills.skillTwoSmasherCollider.activeSelf);
+		Host.Run(11.25f, F);
+		Assert.Equal(0, PlayerAnimation.instance.skillAdvance);
+		Assert.False(PlayerController.instance.coinMagnetTrigger.activeSelf);
+		Assert.False(skills.skillTwoSmasherCollider.activeSelf);
+		Assert.Equal(90, skills.skill2BulletTimeFrame);
+
+		Host.Run(113f, F);
+		Assert.True(sprites.startSkill3TextureProgress.activeSelf);
+		Vector3 start = skills.skillThreeSmasherCollider.transform.localPosition;
+		Tap(ClickType.StartSkillButton);
+		Assert.Equal(3, PlayerController.instance.skillBarButton);
+		Assert.Equal(1, skills.tapExpert);
+		Assert.Equal(1, PlayerAnimation.instance.skillExpert);
+		Assert.True(skills.skillThreeSmasherCollider.collider.enabled);
+		// The smasher flies on ahead of the runner, then comes back.
+		Host.Frame(F);
+		Assert.True(skills.skillThreeSmasherCollider.transform.localPosition.z > start.z);
+		Host.Run(12.5f, F);
+		Assert.Equal(0, skills.tapExpert);
+		Assert.False(skills.skillThreeSmasherCollider.collider.enabled);
+		Assert.Equal(start.z, skills.skillThreeSmasherCollider.transform.localPosition.z);
+		Assert.Equal(100, skills.skill3BulletTimeFrame);
 	}
 
 	[Fact]

@@ -5,8 +5,8 @@ using InfiniteRunner.Player;
 
 /// <summary>
 /// The start: plays the host's part. It loads the scene, runs frames and delivers what a player
-/// and the world would: taps on the buttons (Start, Pause, Resume, Revive, End game), pickups, a
-/// jump, crashes.
+/// and the world would: taps on the buttons (Start, the skill, Pause, Resume, Revive, End game),
+/// pickups, a jump, crashes.
 /// </summary>
 public static class Program
 {
@@ -36,7 +36,13 @@ public static class Program
 		Host.PressKey(KeyCode.UpArrow);
 		Host.Frame(Frame);
 		Console.WriteLine("Picked up " + DataManager.instance.GetLevelCoins(true) + " pizzas, " + DataManager.instance.GetLevelCoins(false) + " candies, " + PowerUpManager.powerUpPickupCount + " power-up; jumped " + DataManager.instance.GetJumpCount() + " time(s), in the air: " + PlayerController.instance.transform.position.y);
-		Host.Run(22f - Frame, Frame);
+		// The skill bar fills; the button shows and its tap starts the skill, which runs for its frames.
+		while (!SpriteMgr.instance.startSkillButtonCollider.activeSelf) Host.Frame(Frame);
+		Scene.Tap(ClickType.StartSkillButton);
+		Console.WriteLine("Skill bar full after " + DataManager.instance.GetDistance() + " units; skill " + PlayerController.instance.skillBarButton + " runs, machine guns on: " + (ProjectileManager.instance.tapNormal == 1));
+		while (PlayerController.instance.skillBarButton != 0) Host.Frame(Frame);
+		Console.WriteLine("Skill ended at " + DataManager.instance.GetDistance() + " units; the bar fills again: " + (SpriteMgr.instance.skillAccumulationBarAllowed == 1));
+		while (DataManager.instance.GetDistance() < 520) Host.Frame(Frame);
 		Console.WriteLine("Ran " + DataManager.instance.GetDistance() + " units; goal panel shows \"" + GUIManager.instance.inGameMissionCompleteText.text + "\": " + GUIManager.instance.inGameMissionCompletePanel.activeSelf);
 		GUIManager.instance.inGameMissionCompletePanel.SendMessage("AnimationComplete");
 		Host.Frame(Frame);

@@ -51,7 +51,13 @@ public static class Scene
 		player.tag = "Player";
 		player.gameObject.AddComponent<BoxCollider>();
 		player.gameObject.AddComponent<PlayerAnimation>();
-		player.gameObject.AddComponent<ProjectileManager>().gameObject.AddComponent<AudioSource>();
+		ProjectileManager skills = player.gameObject.AddComponent<ProjectileManager>();
+		player.gameObject.AddComponent<AudioSource>();
+		// Skill one's machine guns and their bullet.
+		Child(player.gameObject, "HoverSkillOne", false).AddComponent<HoverSkillOne>();
+		GameObject bullet = Child(player.gameObject, "MachineGunBullet");
+		bullet.AddComponent<Animation>();
+		bullet.AddComponent<MachineGunBUllet>();
 
 		// The revive prompt, shown over the run, and its two pizza-pack menus, which GameManager
 		// and SpriteMgr both show.
@@ -86,8 +92,8 @@ public static class Scene
 		GameObject buttonsRoot = Child(root, "Buttons", false);
 		foreach (ClickType clickType in Enum.GetValues(typeof(ClickType)))
 		{
-			// The free-candy offer is its own button (below).
-			if (clickType == ClickType.FreeCandyMenuVideo) continue;
+			// The free-candy offer and the skill button are buttons of their own (below).
+			if (clickType == ClickType.FreeCandyMenuVideo || clickType == ClickType.StartSkillButton) continue;
 			buttons[clickType] = Child(buttonsRoot, clickType.ToString());
 			buttons[clickType].AddComponent<GUIClickEventReceiver>().clickType = clickType;
 		}
@@ -114,16 +120,23 @@ public static class Scene
 		sprites.menuVideoCandyGift.AddComponent<freeCandyMenuMgrPersonal>();
 		sprites.menuVideoCandyGift.AddComponent<GUIClickEventReceiver>().clickType = ClickType.FreeCandyMenuVideo;
 		buttons[ClickType.FreeCandyMenuVideo] = sprites.menuVideoCandyGift;
+		sprites.startSkillButtonCollider.AddComponent<GUIClickEventReceiver>().clickType = ClickType.StartSkillButton;
+		buttons[ClickType.StartSkillButton] = sprites.startSkillButtonCollider;
 		player.OnePlusLifeCollider.AddComponent<OnePlusLifeColliderAnim>();
 
-		// The hovery's shield, which the obstacles crash on.
+		// The hovery's shield and the skills' smashers, which the obstacles break on.
 		player.OnePlusLifeCollider.tag = "PlusOneLife";
+		skills.skillOneSmasherCollider.tag = "skillOneSmashCollider";
+		skills.skillTwoSmasherCollider.tag = "skillTwoSmashCollider";
+		skills.skillThreeSmasherCollider.tag = "skillThreeSmashCollider";
+		skills.skillThreeSmasherCollider.collider.enabled = false;
 
 		// What the scene file holds hidden.
 		foreach (GameObject hidden in new GameObject[] { game.panelPause, scroll.customPurchaseMoreMissionBypase, scroll.customShopMenuforMissionBypass,
 			powerUps.coinMagnetCircleBar, powerUps.doubleCoinCircleBar, powerUps.speedBoostCircleBar, powerUps.hoveryCircleBar,
 			player.magnetHolder, player.coinMagnetTrigger, player.hoveryVehicle, player.slideParticles, player.powerUpParticlesOne,
-			player.powerUpParticlesTwo, player.powerUpParticlesThree, player.powerUpParticlesFour, player.powerUpParticlesFive })
+			player.powerUpParticlesTwo, player.powerUpParticlesThree, player.powerUpParticlesFour, player.powerUpParticlesFive,
+			skills.skillOneSmasherCollider, skills.skillTwoSmasherCollider })
 		{
 			hidden.SetActive(false);
 		}

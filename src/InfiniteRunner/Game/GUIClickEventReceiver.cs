@@ -928,6 +928,7 @@ namespace InfiniteRunner.Game {
             dataManager.reviveTotalLevel = 0;
             break;
             case ClickType.StartSkillButton:
+                ProjectileManager.instance.StartSkill();
                 break;
             case ClickType.QuitYes:
                 Application.Quit ();
