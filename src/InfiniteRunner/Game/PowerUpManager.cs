@@ -27,7 +27,7 @@ namespace InfiniteRunner.Game
 		public float powerUpTime = 10f;
 		public float powerUpTimePerLevel = 5f;
 
-		private float powerUpTimeLeft;
+		private float activePowerUpTime;
 
 		public void Awake()
 		{
@@ -71,13 +71,13 @@ namespace InfiniteRunner.Game
 			}
 			GUIManager.powerUpinProgress = 1;
 			audio.Play();
-			powerUpTimeLeft = powerUpTime + powerUpTimePerLevel * PlayerPrefs.GetInt(key + "Level");
+			activePowerUpTime = powerUpTime + powerUpTimePerLevel * PlayerPrefs.GetInt(key + "Level");
 			StartCoroutine("PowerUpTimer");
 		}
 
 		IEnumerator PowerUpTimer()
 		{
-			yield return new WaitForSeconds(powerUpTimeLeft);
+			yield return new WaitForSeconds(activePowerUpTime);
 			DeactivatePowerUp();
 		}
 

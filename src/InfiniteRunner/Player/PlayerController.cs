@@ -102,21 +102,21 @@ namespace InfiniteRunner.Player
 			{
 				return;
 			}
-			string tag = other.gameObject.tag;
-			if (tag == "Obstacle")
+			string otherTag = other.gameObject.tag;
+			if (otherTag == "Obstacle")
 			{
 				LowPoly.renderer.enabled = false;
 				burnDeathParticle.SetActive(true);
 				GameManager.instance.GameOver();
 			}
-			else if (tag == "Coin" || tag == "SecondaryCoin")
+			else if (otherTag == "Coin" || otherTag == "SecondaryCoin")
 			{
-				DataManager.instance.AddToCoins(tag == "Coin");
+				DataManager.instance.AddToCoins(otherTag == "Coin");
 				other.gameObject.SetActive(false);
 			}
-			else if (System.Array.IndexOf(GUIManager.powerUpKeys, tag) >= 0)
+			else if (System.Array.IndexOf(GUIManager.powerUpKeys, otherTag) >= 0)
 			{
-				PowerUpManager.instance.ActivatePowerUp(tag);
+				PowerUpManager.instance.ActivatePowerUp(otherTag);
 				other.gameObject.SetActive(false);
 			}
 		}
