@@ -22,19 +22,8 @@ public abstract class Fresh
 	/// </summary>
 	protected static void Crash()
 	{
-		Touch("Obstacle");
+		Scene.Touch("Obstacle");
 		Host.Frame(0.125f);
-	}
-
-	/// <summary>
-	/// The runner runs into a thing with this tag: an obstacle, a pickup.
-	/// </summary>
-	protected static GameObject Touch(string tag)
-	{
-		GameObject thing = new GameObject(tag);
-		thing.tag = tag;
-		PlayerController.instance.SendMessage("OnTriggerEnter", thing.AddComponent<BoxCollider>());
-		return thing;
 	}
 
 	/// <summary>

@@ -63,7 +63,7 @@ public class MenuTests : Fresh
 		Tap(ClickType.StartSkillButton);
 		Assert.Equal(1, ProjectileManager.instance.tapNormal);
 		PlayerAnimation.instance.skillExpert = 1;
-		Touch("Hovery");
+		Scene.Touch("Hovery");
 		Tap(ClickType.Pause);
 		Tap(ClickType.Restart);
 		Assert.Equal(1f, Time.timeScale);

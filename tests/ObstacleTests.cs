@@ -137,7 +137,7 @@ public class ObstacleTests : Fresh
 		Collider shield = player.OnePlusLifeCollider.collider;
 		Assert.False(shield.enabled);
 		GameManager.instance.StartGame(false);
-		Touch("Hovery");
+		Scene.Touch("Hovery");
 		Assert.True(shield.enabled);
 		Assert.Equal(1, PowerUpManager.hoveryActive);
 		Assert.True(player.hoveryVehicle.activeSelf && player.powerUpParticlesFive.activeSelf);

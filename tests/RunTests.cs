@@ -121,12 +121,12 @@ public class RunTests : Fresh
 		Scene.Build();
 		Host.Frame(F);
 		GameManager.instance.StartGame(false);
-		GameObject pizza = Touch("Coin");
+		GameObject pizza = Scene.Touch("Coin");
 		Assert.False(pizza.activeSelf);
-		Touch("SecondaryCoin");
-		Touch("DoubleCoin");
+		Scene.Touch("SecondaryCoin");
+		Scene.Touch("DoubleCoin");
 		Assert.True(PowerUpManager.instance.doubleCoinCircleBar.activeSelf);
-		Touch("Coin");
+		Scene.Touch("Coin");
 		Host.Frame(F);
 		Assert.Equal(3, DataManager.instance.GetLevelCoins(true));
 		Assert.Equal(1, DataManager.instance.GetLevelCoins(false));
@@ -148,7 +148,7 @@ public class RunTests : Fresh
 		PowerUpManager powerUps = PowerUpManager.instance;
 		PlayerController player = PlayerController.instance;
 		GameManager.instance.StartGame(false);
-		Touch("SpeedBoost");
+		Scene.Touch("SpeedBoost");
 		Assert.True(powerUps.speedBoostCircleBar.activeSelf);
 		Assert.True(player.powerUpParticlesThree.activeSelf);
 		Assert.Equal(1, GUIManager.powerUpinProgress);
@@ -168,7 +168,7 @@ public class RunTests : Fresh
 
 		// Level 2: twenty seconds.
 		PlayerPrefs.SetInt("MagnetLevel", 2);
-		Touch("Magnet");
+		Scene.Touch("Magnet");
 		Host.Run(19.875f, F);
 		Assert.True(powerUps.coinMagnetCircleBar.activeSelf);
 		Assert.True(player.magnetHolder.activeSelf && player.coinMagnetTrigger.activeSelf);
@@ -177,8 +177,8 @@ public class RunTests : Fresh
 		Assert.False(player.magnetHolder.activeSelf || player.coinMagnetTrigger.activeSelf);
 
 		// A new pickup ends the one in progress.
-		Touch("Magnet");
-		Touch("DoubleCoin");
+		Scene.Touch("Magnet");
+		Scene.Touch("DoubleCoin");
 		Assert.False(player.magnetHolder.activeSelf || powerUps.coinMagnetCircleBar.activeSelf);
 		Assert.True(powerUps.doubleCoinCircleBar.activeSelf);
 		Assert.Equal(4, PowerUpManager.powerUpPickupCount);

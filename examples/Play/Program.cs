@@ -13,16 +13,6 @@ public static class Program
 	// A whole binary fraction keeps the distances exact.
 	const float Frame = 1f / 32f;
 
-	/// <summary>
-	/// The runner runs into a thing with this tag: an obstacle, a pickup.
-	/// </summary>
-	static void Touch(string tag)
-	{
-		GameObject thing = new GameObject(tag);
-		thing.tag = tag;
-		PlayerController.instance.SendMessage("OnTriggerEnter", thing.AddComponent<BoxCollider>());
-	}
-
 	public static void Main()
 	{
 		Scene.Build();
@@ -32,7 +22,7 @@ public static class Program
 		Scene.Tap(ClickType.StartGame);
 		Host.Run(4f, Frame);
 		// On the road: three pizzas, two candies, a Double Coin, then two pizzas counted twice; a jump.
-		foreach (string tag in new[] { "Coin", "Coin", "Coin", "SecondaryCoin", "SecondaryCoin", "DoubleCoin", "Coin", "Coin" }) Touch(tag);
+		foreach (string tag in new[] { "Coin", "Coin", "Coin", "SecondaryCoin", "SecondaryCoin", "DoubleCoin", "Coin", "Coin" }) Scene.Touch(tag);
 		Host.PressKey(KeyCode.UpArrow);
 		Host.Frame(Frame);
 		Console.WriteLine("Picked up " + DataManager.instance.GetLevelCoins(true) + " pizzas, " + DataManager.instance.GetLevelCoins(false) + " candies, " + PowerUpManager.powerUpPickupCount + " power-up; jumped " + DataManager.instance.GetJumpCount() + " time(s), in the air: " + PlayerController.instance.transform.position.y);
@@ -56,13 +46,13 @@ public static class Program
 
 		// The runner crashes into an obstacle and revives with one of this run's candies; at the
 		// next crash the revive costs two, one more than are left, and the run ends.
-		Touch("Obstacle");
+		Scene.Touch("Obstacle");
 		Host.Frame(Frame);
 		Console.WriteLine("Crashed; revive prompt shows: " + SpriteMgr.instance.revivePanel.activeSelf);
 		Scene.Tap(ClickType.Revive);
 		Console.WriteLine("Revived for 1 candy: " + !SpriteMgr.instance.revivePanel.activeSelf);
 		Host.Run(1f, Frame);
-		Touch("Obstacle");
+		Scene.Touch("Obstacle");
 		Host.Frame(Frame);
 		Scene.Tap(ClickType.Revive);
 		Console.WriteLine("Revive for " + DataManager.instance.GetReviveCost() + " with " + DataManager.instance.GetLevelCoins(false) + " candy; \"purchase more\" shows: " + GameManager.instance.customPurchaseMoreRevive.activeSelf);

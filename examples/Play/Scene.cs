@@ -157,6 +157,17 @@ public static class Scene
 		}
 	}
 
+	/// <summary>
+	/// The host's hit: the runner runs into a thing with this tag (an obstacle, a pickup).
+	/// </summary>
+	public static GameObject Touch(string tag)
+	{
+		GameObject thing = new GameObject(tag);
+		thing.tag = tag;
+		PlayerController.instance.SendMessage("OnTriggerEnter", thing.AddComponent<BoxCollider>());
+		return thing;
+	}
+
 	static UILabel Label(GameObject parent, string name)
 	{
 		return Child(parent, name, false).AddComponent<UILabel>();
