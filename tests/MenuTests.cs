@@ -92,6 +92,28 @@ public class MenuTests : Fresh
 		Assert.Equal(1, SpriteMgr.instance.startButtonLoginAllowed);
 		Assert.True(GUIManager.instance.mainMenuPanel.activeSelf);
 		Assert.Equal(0, DataManager.instance.GetPlayCount());
+
+		// A skill in use when its run ends at the revive prompt ends with the run.
+		Tap(ClickType.StartGame);
+		Host.Run(37.375f, F);
+		Tap(ClickType.StartSkillButton);
+		Host.Run(1.25f, F);
+		Crash();
+		Tap(ClickType.EndGameFromRevive);
+		Assert.False(SpriteMgr.instance.skillAccumulationBar.activeSelf || SpriteMgr.instance.startSkillButtonCollider.activeSelf);
+		Tap(ClickType.MainMenuRestart);
+		Host.Run(15f, F);
+		Assert.False(SpriteMgr.instance.skillAccumulationBar.activeSelf || SpriteMgr.instance.startSkillButtonCollider.activeSelf);
+		Assert.Equal(0, SpriteMgr.instance.skillAccumulationBarAllowed);
+		Tap(ClickType.StartGame);
+		Assert.Equal(1, DataManager.skillBarReload);
+		Host.Run(37.375f, F);
+		Assert.True(SpriteMgr.instance.startSkillButtonCollider.activeSelf);
+		Tap(ClickType.StartSkillButton);
+		// Its full hundred frames.
+		Host.Run(12f, F);
+		Assert.Equal(3, ProjectileManager.instance.skill1BulletTimeFrame);
+		Assert.Equal(1, ProjectileManager.instance.tapNormal);
 	}
 
 	[Fact]

@@ -176,12 +176,27 @@ public class RunTests : Fresh
 		Assert.False(powerUps.coinMagnetCircleBar.activeSelf);
 		Assert.False(player.magnetHolder.activeSelf || player.coinMagnetTrigger.activeSelf);
 
-		// A new pickup ends the one in progress.
+		// A new pickup ends the one in progress; the Hovery's two shields go on and off together.
 		Scene.Touch("Magnet");
-		Scene.Touch("DoubleCoin");
+		Scene.Touch("Hovery");
 		Assert.False(player.magnetHolder.activeSelf || powerUps.coinMagnetCircleBar.activeSelf);
+		Assert.True(player.OnePlusLifeCollider.collider.enabled && player.OnePlusLifeColliderSlider.collider.enabled);
+		Scene.Touch("DoubleCoin");
+		Assert.False(player.OnePlusLifeCollider.collider.enabled || player.OnePlusLifeColliderSlider.collider.enabled);
 		Assert.True(powerUps.doubleCoinCircleBar.activeSelf);
-		Assert.Equal(4, PowerUpManager.powerUpPickupCount);
+		Assert.Equal(5, PowerUpManager.powerUpPickupCount);
+
+		// Goal 54, 5000 pizzas in a run with no magnet, waits for a run without one.
+		for (int i = 0; i < 2500; i++) Scene.Touch("Coin");
+		Host.Run(2f, F);
+		Crash();
+		DataManager.instance.GameOver();
+		Assert.Equal(0, PlayerPrefs.GetInt("completed54Saved"));
+		GameManager.instance.StartGame(false);
+		Scene.Touch("DoubleCoin");
+		for (int i = 0; i < 2500; i++) Scene.Touch("Coin");
+		Host.Run(2f, F);
+		Assert.Equal(1, PlayerPrefs.GetInt("completed54Saved"));
 	}
 
 	[Fact]

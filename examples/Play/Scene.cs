@@ -124,8 +124,10 @@ public static class Scene
 		buttons[ClickType.StartSkillButton] = sprites.startSkillButtonCollider;
 		player.OnePlusLifeCollider.AddComponent<OnePlusLifeColliderAnim>();
 
-		// The hovery's shield and the skills' smashers, which the obstacles break on.
+		// The hovery's shields and the skills' smashers, which the obstacles break on.
 		player.OnePlusLifeCollider.tag = "PlusOneLife";
+		player.OnePlusLifeColliderSlider.tag = "PlusOneLife";
+		player.OnePlusLifeColliderSlider.collider.enabled = false;
 		skills.skillOneSmasherCollider.tag = "skillOneSmashCollider";
 		skills.skillTwoSmasherCollider.tag = "skillTwoSmashCollider";
 		skills.skillThreeSmasherCollider.tag = "skillThreeSmashCollider";

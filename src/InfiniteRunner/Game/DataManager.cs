@@ -40,6 +40,7 @@ namespace InfiniteRunner.Game
 			slideCount = 0;
 			reviveTotalLevel = 0;
 			PowerUpManager.powerUpPickupCount = 0;
+			PlayerPrefs.SetInt("levelMagnetCount", 0);
 			runStartZ = PlayerController.instance.transform.position.z;
 		}
 

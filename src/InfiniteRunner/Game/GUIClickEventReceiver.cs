@@ -687,6 +687,26 @@ namespace InfiniteRunner.Game {
                 GUIManager.instance.ShowGUI(GUIState.EndGame);
 
                 DataManager.skillBarReload =0;
+                // The run's skill ends with it, as in MainMenuRestartSpecial: its reverts stop and
+                // the next run's bar starts over.
+                ProjectileManager.instance.StopCoroutine ("nextStageRevertSkillOne");
+                ProjectileManager.instance.StopCoroutine ("nextStageRevertSkillTwo");
+                ProjectileManager.instance.StopCoroutine ("nextStageRevertSkillThree");
+                ProjectileManager.instance.StopCoroutine ("revertTapNormal");
+                ProjectileManager.instance.StopCoroutine ("revertTapAdvance");
+                ProjectileManager.instance.StopCoroutine ("revertTapExpert");
+                PlayerPrefs.SetInt ("skillReloadBarAllowed", 1);
+                SpriteMgr.instance.startSkillNow(false);
+                SpriteMgr.instance.skillAccumulationBarAllowed = 0;
+                ProjectileManager.instance.skill1BulletTimeFrame = 100;
+                ProjectileManager.instance.skill2BulletTimeFrame = 90;
+                ProjectileManager.instance.skill3BulletTimeFrame = 100;
+                ProjectileManager.instance.reloadingSkillOne = 0;
+                ProjectileManager.instance.reloadingSkillTwo = 0;
+                ProjectileManager.instance.reloadingSkillThree = 0;
+                SpriteMgr.instance.startSkill1TextureProgress.SetActive (false);
+                SpriteMgr.instance.startSkill2TextureProgress.SetActive (false);
+                SpriteMgr.instance.startSkill3TextureProgress.SetActive (false);
 
                 SocialMgr.instance.showBannerAds (true);
                 break;

@@ -55,6 +55,8 @@ namespace InfiniteRunner.Game
 					coinMagnetCircleBar.SetActive(true);
 					player.magnetHolder.SetActive(true);
 					player.coinMagnetTrigger.SetActive(true);
+					// Goals 54 and 56 ask for a run with no magnet.
+					PlayerPrefs.SetInt("levelMagnetCount", PlayerPrefs.GetInt("levelMagnetCount") + 1);
 					break;
 				case "SpeedBoost":
 					speedBoostCircleBar.SetActive(true);
@@ -65,8 +67,9 @@ namespace InfiniteRunner.Game
 					hoveryActive = 1;
 					player.hoveryVehicle.SetActive(true);
 					player.powerUpParticlesFive.SetActive(true);
-					// The shield that the obstacles crash on.
+					// The shields that the obstacles crash on.
 					player.OnePlusLifeCollider.collider.enabled = true;
+					player.OnePlusLifeColliderSlider.collider.enabled = true;
 					break;
 			}
 			GUIManager.powerUpinProgress = 1;
@@ -100,6 +103,7 @@ namespace InfiniteRunner.Game
 				gear.SetActive(false);
 			}
 			player.OnePlusLifeCollider.collider.enabled = false;
+			player.OnePlusLifeColliderSlider.collider.enabled = false;
 			audioStoppingLoop();
 		}
 
