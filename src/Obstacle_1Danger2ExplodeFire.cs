@@ -191,6 +191,7 @@ public class Obstacle_1Danger2ExplodeFire : MonoBehaviour {
 
 				PlayerController.instance.startSkillDonutExplosionTimes = 0;
 
+				PowerUpManager.instance.audioStoppingLoop();
 				ProjectileManager.instance.audioReplayLoop();
 			}
 			

@@ -19,7 +19,7 @@ public class Obstacle_greentoon : MonoBehaviour {
 	public ParticleSystem clashSparkParticlesSpark;
 	public GameObject myParent;
 	/// <summary>
-	/// myParentRoot needs a Collider, because skillResult turns it off. Nothing here ever turns it
+	/// myParentRoot needs a Collider, because skillResult turns it off and OnDisable turns it
 	/// back on.
 	/// </summary>
 	public GameObject myParentRoot;
@@ -47,6 +47,7 @@ public class Obstacle_greentoon : MonoBehaviour {
 		transform.parent.GetComponent<VehicleJeepGold> ().speedVehicle = 30F;
 		SetAllCollidersStatus (true);
 		transform.GetComponent<Collider> ().enabled = true;
+		myParentRoot.GetComponent<Collider> ().enabled = true;
 		startSkillDonutExplosionTimes = 0;
 		// The body is reactivated because skillResult deactivates it.
 		parent.SetActive (true);

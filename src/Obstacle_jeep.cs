@@ -49,6 +49,7 @@ public class Obstacle_jeep : MonoBehaviour
         transform.parent.GetComponent<VehicleJeepGold>().speedVehicle = 30f;
         SetAllCollidersStatus(true);
         transform.collider.enabled = true;
+        myParentRoot.collider.enabled = true;
         startSkillDonutExplosionTimes = 0;
 
         parent.SetActive(true);

@@ -56,6 +56,7 @@ public class Obstacle_jeepGold : MonoBehaviour {
 		
 		//reset parent collider
 		collider.enabled = true;
+		myParentRoot.collider.enabled = true;
 
 		startSkillDonutExplosionTimes = 0; //skill 4
 		

@@ -33,7 +33,8 @@ public class Obstacle_rockConeX : MonoBehaviour
 			if (PlayerAnimation.instance.skillNormal == 1 || PlayerAnimation.instance.skillAdvance == 1) {
 				collider.enabled = false;
 			} else {
-				collider.enabled = true;
+				// A stone broken by the skill-3 stone stays passable until it is restored.
+				collider.enabled = stone1.renderer.enabled;
 			}
 		} else {
 			stone1.renderer.enabled = true;

@@ -42,7 +42,8 @@ public class Obstacle_stoneX : MonoBehaviour
 			}
 			else
 			{
-				transform.collider.enabled = true;
+				// Broken stones stay passable until they are restored.
+				transform.collider.enabled = stone1.renderer.enabled;
 			}
 
 		}

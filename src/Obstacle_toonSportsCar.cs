@@ -49,6 +49,7 @@ public class Obstacle_toonSportsCar : MonoBehaviour
 		transform.parent.GetComponent<VehicleJeepGreenGold>().speedVehicle = 30;
 		SetAllCollidersStatus(true);
 		transform.collider.enabled = true;
+		myParentRoot.collider.enabled = true;
 		startSkillDonutExplosionTimes = 0;
 		parent.SetActive(true);
 	}

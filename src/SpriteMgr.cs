@@ -705,27 +705,27 @@ public class SpriteMgr : MonoBehaviour
         }
         else if (DataManager.instance.GetLevelCoins(false) >= 100000)
         {
-            candySprite.sprite = pizzaCandyBG[5];
+            candySprite.sprite = pizzaCandyBG[6];
         }
         else if (DataManager.instance.GetLevelCoins(false) >= 10000)
         {
-            candySprite.sprite = pizzaCandyBG[4];
+            candySprite.sprite = pizzaCandyBG[5];
         }
         else if (DataManager.instance.GetLevelCoins(false) >= 1000)
         {
-            candySprite.sprite = pizzaCandyBG[3];
+            candySprite.sprite = pizzaCandyBG[4];
         }
         else if (DataManager.instance.GetLevelCoins(false) >= 100)
         {
-            candySprite.sprite = pizzaCandyBG[2];
+            candySprite.sprite = pizzaCandyBG[3];
         }
         else if (DataManager.instance.GetLevelCoins(false) >= 10)
         {
-            candySprite.sprite = pizzaCandyBG[1];
+            candySprite.sprite = pizzaCandyBG[2];
         }
         else if (DataManager.instance.GetLevelCoins(false) < 10)
         {
-            candySprite.sprite = pizzaCandyBG[0];
+            candySprite.sprite = pizzaCandyBG[1];
         }
         else
         {

@@ -524,6 +524,11 @@ public class MenuTests : Fresh
 		Assert.Equal(shown, Advertisement.shown.Count);
 		Assert.Equal(vungle, Vungle.adsPlayed);
 		Assert.Equal("YOUR_ADCOLONY_ZONE_ID", AdcolonyMgr.instance.videoZonesAsked[0]);
+		// The candies come when the video is watched to its end, not on the tap.
+		Assert.Equal(0, PlayerPrefs.GetInt("SecondaryCoins"));
+		AdColony.OnV4VCResult(false, "candy", 3);
+		Assert.Equal(0, PlayerPrefs.GetInt("SecondaryCoins"));
+		AdColony.OnV4VCResult(true, "candy", 3);
 		Assert.Equal(3, PlayerPrefs.GetInt("SecondaryCoins"));
 		Assert.Equal(1, NotificationsExample.instance.localNotificationsAsked);
 		Host.Frame(F);

@@ -101,6 +101,51 @@ public class ObstacleTests : Fresh
 	}
 
 	[Fact]
+	public void SmashedJeepsAndCarsComeBackFromThePoolWithTheirRootCollider()
+	{
+		Scene.Build();
+		Host.Frame(F);
+		SmashAndRecycle<Obstacle_jeep, VehicleJeepGold>(j => j.myParentRoot);
+		SmashAndRecycle<Obstacle_greentoon, VehicleJeepGold>(j => j.myParentRoot);
+		SmashAndRecycle<Obstacle_jeepGold, VehicleJeepGreenGold>(j => j.myParentRoot);
+		SmashAndRecycle<Obstacle_toonSportsCar, VehicleJeepGreenGold>(j => j.myParentRoot);
+	}
+
+	static void SmashAndRecycle<T, V>(System.Func<T, GameObject> root) where T : MonoBehaviour where V : MonoBehaviour
+	{
+		GameObject road = new GameObject("Road");
+		road.AddComponent<BoxCollider>();
+		T car = Spawn<T>("Car", Spawn<V>("Vehicle", road.transform).transform);
+		Host.Frame(F);
+		Hit(car, "skillOneSmashCollider");
+		Assert.False(root(car).collider.enabled);
+		Recycle(car);
+		Assert.True(root(car).collider.enabled);
+	}
+
+	[Fact]
+	public void StonesBrokenByTheStoneSkillStayPassableNearTheRunner()
+	{
+		Scene.Build();
+		Host.Frame(F);
+		Obstacle_rockConeX cone = Spawn<Obstacle_rockConeX>("RockCone");
+		Obstacle_stoneX stones = Spawn<Obstacle_stoneX>("Stones");
+		Host.Frame(F);
+		Assert.True(cone.collider.enabled && stones.collider.enabled);
+
+		Hit(cone, "skill3StoneCollider");
+		Hit(stones, "skill3StoneCollider");
+		Host.Frame(F);
+		Assert.False(cone.collider.enabled || cone.stone1.renderer.enabled);
+		Assert.False(stones.collider.enabled || stones.stone3.renderer.enabled);
+
+		PlayerController.instance.transform.position = new Vector3(0, 0, -40);
+		Host.Frame(F);
+		Assert.True(cone.collider.enabled && cone.stone1.renderer.enabled);
+		Assert.True(stones.collider.enabled && stones.stone3.renderer.enabled);
+	}
+
+	[Fact]
 	public void TurretsDarkenOnArrowsAndFallOnSkills()
 	{
 		Scene.Build();

@@ -31,7 +31,7 @@ public class RunTests : Fresh
 		Assert.Equal("x1", hud.multiplierCount.text);
 		Assert.Same(hud.scoreBG[2], hud.scoreSprite.sprite);
 		Assert.Same(hud.pizzaCandyBG[1], hud.pizzaSprite.sprite);
-		Assert.Same(hud.pizzaCandyBG[0], hud.candySprite.sprite);
+		Assert.Same(hud.pizzaCandyBG[1], hud.candySprite.sprite);
 		// The saved best of 30 is not passed yet.
 		Assert.False(HighscoreAnim.instance.renderer.enabled);
 		GameManager.instance.PauseGame(false);

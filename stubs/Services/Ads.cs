@@ -1,11 +1,17 @@
 // Stand-ins for the ad services (Unity Ads, Vungle, AdColony) and the banner and interstitial
-// calls: they record what they were asked. No network; no ad is ever ready here.
+// calls: they record what they were asked. No network; no ad is ever ready here, so no video
+// ends unless a test calls a service's callback.
 using System.Collections.Generic;
 using UnityEngine;
 
 namespace UnityEngine.Advertisements
 {
-	public class ShowOptions { }
+	public enum ShowResult { Failed, Skipped, Finished }
+
+	public class ShowOptions
+	{
+		public System.Action<ShowResult> resultCallback;
+	}
 
 	public static class Advertisement
 	{
@@ -16,12 +22,25 @@ namespace UnityEngine.Advertisements
 	}
 }
 
+public class AdFinishedEventArgs
+{
+	public bool IsCompletedView;
+}
+
 public static class Vungle
 {
+	public static System.Action<AdFinishedEventArgs> onAdFinishedEvent;
 	public static int adsPlayed;
 
 	public static bool isAdvertAvailable() { return false; }
 	public static void playAd(bool incentivized, string user) { adsPlayed++; }
+}
+
+// AdColony's rewarded-video (V4VC) answer: success once a video is watched to its end.
+public static class AdColony
+{
+	public delegate void V4VCResultDelegate(bool success, string name, int amount);
+	public static V4VCResultDelegate OnV4VCResult;
 }
 
 public class AdcolonyMgr : MonoBehaviour

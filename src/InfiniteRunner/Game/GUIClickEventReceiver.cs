@@ -1172,31 +1172,31 @@ namespace InfiniteRunner.Game {
 
                 // Rewarded video providers are tried in a fixed order: Unity Ads first, then
                 // Vungle, then AdColony as the last resort. The AdColony call is made without
-                // checking whether an ad is available.
+                // checking whether an ad is available. Each one reports how its video ended.
                 if(Advertisement.isReady(null))
                     {
-                        Advertisement.Show(null, null); 
+                        ShowOptions options = new ShowOptions();
+                        options.resultCallback = result => FreeCandyVideoEnded(result == ShowResult.Finished);
+                        Advertisement.Show(null, options); 
                     }
                     else if (Vungle.isAdvertAvailable())  {
+                        Vungle.onAdFinishedEvent -= VungleFreeCandyVideoEnded;
+                        Vungle.onAdFinishedEvent += VungleFreeCandyVideoEnded;
                         Vungle.playAd(false,string.Empty);
                     }
                     else {
+                        AdColony.OnV4VCResult = (success, name, amount) => FreeCandyVideoEnded(success);
                         // This zone id string is passed to AdColony unchanged.
                         AdcolonyMgr.instance.PlayV4VCAd("YOUR_ADCOLONY_ZONE_ID", false, true);
                     }
-
-                // Three SecondaryCoins are added on the same tap that requests the video,
-                // whichever provider was chosen. For example, 10 candies become 13.
-                currentAvailableCandy= PlayerPrefs.GetInt("SecondaryCoins");
-                PlayerPrefs.SetInt("SecondaryCoins",currentAvailableCandy+3);
 
                 // PlayV4VCAdinMenu is written as 1 on every tap, so reading it later only shows
                 // that this button has been used at least once.
                 PlayerPrefs.SetInt ("PlayV4VCAdinMenu", 1);
 
                 NotificationsExample.instance.Local();
-                // The current time is saved right after the reward, so any timer driven by
-                // TimerManager counts from this tap.
+                // The current time is saved right after the video is asked for, so any timer
+                // driven by TimerManager counts from this tap.
                 TimerManager.instance.SaveOldDateTime();
 
             break;
@@ -1213,6 +1213,21 @@ namespace InfiniteRunner.Game {
         }
     }
 
+    // The free-candy video ended: three SecondaryCoins for one watched to its end, none for one
+    // skipped or failed. For example, 10 candies become 13.
+    void FreeCandyVideoEnded(bool watched)
+    {
+        if (watched)
+        {
+            currentAvailableCandy= PlayerPrefs.GetInt("SecondaryCoins");
+            PlayerPrefs.SetInt("SecondaryCoins",currentAvailableCandy+3);
+        }
+    }
+
+    void VungleFreeCandyVideoEnded(AdFinishedEventArgs args)
+    {
+        FreeCandyVideoEnded(args.IsCompletedView);
+    }
 
     }
 }
