@@ -60,7 +60,6 @@ public class Obstacle_1Blank : MonoBehaviour {
 
 		playerTransformCustom = PlayerController.instance.transform;
 
-		float dist = Vector3.Distance(playerTransformCustom.position, transform.position);
 
 		// Arrows count only after the first Update since Start or re-enable. Earlier hits play
 		// sparks but add nothing.

@@ -58,7 +58,6 @@ public class Obstacle_1Danger2ExplodeFire : MonoBehaviour {
 
 		playerTransformCustom = PlayerController.instance.transform;
 		
-		float dist = Vector3.Distance(playerTransformCustom.position, transform.position);
 		// Arrows count only after the first Update since Start or re-enable.
 		startCountBulletClash = 1;
 

@@ -64,7 +64,6 @@ public class Obstacle_Barrel01 : MonoBehaviour {
     void Update()
     {
         playerTransformCustom = PlayerController.instance.transform;
-        float dist = Vector3.Distance(playerTransformCustom.position, transform.position);
         
         // Arrow hits count only after the first Update has run, so a hit in the same frame as
         // spawning adds nothing.

@@ -53,7 +53,6 @@ public class Obstacle_Firehydrant_red : MonoBehaviour {
     void Update()
     {
         playerTransformCustom = PlayerController.instance.transform;
-        float dist = Vector3.Distance(playerTransformCustom.position, transform.position);
         
         // Arrow hits count only after the first Update has run on this object.
         startCountBulletClash = 1;

@@ -52,7 +52,6 @@ public class Obstacle_Firehydrant_steel : MonoBehaviour {
     void Update()
     {
         playerTransformCustom = PlayerController.instance.transform;
-        float dist = Vector3.Distance(playerTransformCustom.position, transform.position);
         
         // Arrow hits count only after the first Update has run on this object.
         startCountBulletClash = 1;

@@ -51,7 +51,6 @@ public class Obstacle_FrenchClassicCar : MonoBehaviour
 		// The player transform is fetched again every frame, so PlayerController.instance must
 		// exist whenever this obstacle is active.
 		playerTransformCustom = InfiniteRunner.Player.PlayerController.instance.transform;;
-		float distance = Vector3.Distance(playerTransformCustom.position, transform.position);
 		// Arrow hits only count once Update has run at least once, so a trigger in the first frame
 		// after activation adds nothing.
 		startCountBulletClash =1;

@@ -56,7 +56,6 @@ public class Obstacle_PlanePackage : MonoBehaviour
 	void Update () 
 	{
 		playerTransformCustom = InfiniteRunner.Player.PlayerController.instance.transform;;
-		float distance = Vector3.Distance(playerTransformCustom.position, transform.position);
 		// Arrow hits count only after the first Update has run after activation.
 		startCountBulletClash =1;
 		// The counter path darkens and explodes the package but leaves it visible and does not set

@@ -52,7 +52,6 @@ public class Obstacle_PlanePackageBomb : MonoBehaviour
 	void Update () 
 	{
 		playerTransformCustom = InfiniteRunner.Player.PlayerController.instance.transform;;
-		float distance = Vector3.Distance(playerTransformCustom.position, transform.position);
 		// Arrow hits count only after the first Update has run after activation.
 		startCountBulletClash =1;
 		// The bomb is destroyed at the earliest on the frame after the hit, and only once until

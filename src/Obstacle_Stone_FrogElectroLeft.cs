@@ -65,10 +65,7 @@ public class Obstacle_Stone_FrogElectroLeft : MonoBehaviour {
 
     void Update () {
 	
-			// The distance is computed but not used; only the flag and the explosion check matter
-			// here.
 			playerTransformCustom = PlayerController.instance.transform;
-			float myDistance = (Vector3.Distance (playerTransformCustom.position, transform.position));
 			startCountBulletClash = 1;
 			// Explosion happens here rather than in OnTriggerEnter, so a hit takes effect on the
 			// next frame, and the exploded flag keeps it from replaying.

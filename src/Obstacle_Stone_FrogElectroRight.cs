@@ -68,8 +68,6 @@ public class Obstacle_Stone_FrogElectroRight : MonoBehaviour {
     void Update () {
 
 			playerTransformCustom = PlayerController.instance.transform;
-			// Unused distance; the Update work is the flag and the threshold check.
-			float myDistance = (Vector3.Distance (playerTransformCustom.position, transform.position));
 			startCountBulletClash = 1;
 
 			// Explosion is deferred to the next frame after a hit; exploded stays 1 until

@@ -58,7 +58,6 @@ public class Obstacle__barrel1 : MonoBehaviour {
 	void Update () {
 
 		playerTransformCustom = PlayerController.instance.transform;
-		float myDistance = (Vector3.Distance (playerTransformCustom.position, transform.position));
 		startCountBulletClash = 1;
 		// Arrow and player hits only set the count; darkening and smoke wait for this check on the
 		// next frame.

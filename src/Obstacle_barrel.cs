@@ -61,7 +61,6 @@ public class Obstacle_barrel : MonoBehaviour {
 	void Update () {
 
 			playerTransformCustom = PlayerController.instance.transform;
-			float myDistance = (Vector3.Distance (playerTransformCustom.position, transform.position));
 			startCountBulletClash = 1;
 
 			// The exploded flag makes the darkening and smoke happen once per lifetime until

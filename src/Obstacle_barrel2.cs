@@ -53,7 +53,6 @@ public class Obstacle_barrel2 : MonoBehaviour {
 		// The player transform is looked up again every frame, so PlayerController.instance must
 		// exist while this obstacle is active.
 		playerTransformCustom = InfiniteRunner.Player.PlayerController.instance.transform;
-		float distanceToPlayer = Vector3.Distance (playerTransformCustom.position, transform.position);
 		// Arrow hits count only after this first Update. An arrow that lands on the same frame the
 		// barrel spawns adds nothing.
 		startCountBulletClash = 1;

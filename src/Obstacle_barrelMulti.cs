@@ -62,7 +62,6 @@ public class Obstacle_barrelMulti : MonoBehaviour {
 
 	void Update () {
 		playerTransformCustom = InfiniteRunner.Player.PlayerController.instance.transform;
-		float distanceToPlayer = Vector3.Distance (playerTransformCustom.position, transform.position);
 		// Until this first Update runs, arrow hits do not raise the count.
 		startCountBulletClash = 1;
 

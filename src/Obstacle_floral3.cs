@@ -42,7 +42,6 @@ public class Obstacle_floral3 : MonoBehaviour {
 
 	void Update () {
 		playerTransformCustom = InfiniteRunner.Player.PlayerController.instance.transform;
-		float distanceToPlayer = Vector3.Distance (playerTransformCustom.position, transform.position);
 		// Arrow hits are ignored until the first Update has set this.
 		startCountBulletClash = 1;
 		// Every destroy path only raises the count. This block is the single place that hides the

@@ -47,7 +47,6 @@ public class Obstacle_frenchClassicCarWorld : MonoBehaviour {
 
 	void Update () {
 		playerTransformCustom = InfiniteRunner.Player.PlayerController.instance.transform;
-		float distanceToPlayer = Vector3.Distance (playerTransformCustom.position, transform.position);
 		// Arrow hits begin counting only after the first Update.
 		startCountBulletClash = 1;
 

@@ -56,7 +56,6 @@ public class Obstacle_greentoon : MonoBehaviour {
 
 	void Update () {
 		playerTransformCustom = InfiniteRunner.Player.PlayerController.instance.transform;
-		float distanceToPlayer = Vector3.Distance (playerTransformCustom.position, transform.position);
 		startCountBulletClash = 1;
 
 		// The normal explosion stops the jeep and darkens it but leaves it visible, while

@@ -52,7 +52,6 @@ public class Obstacle_houseFence : MonoBehaviour
     void Update()
     {
         playerTransformCustom = PlayerController.instance.transform;
-        float distFromPlayerY = Vector3.Distance(playerTransformCustom.position, gameObject.transform.position);
         // Arrow hits count only after the first Update, so hits landing before then do not add to
         // the count.
         startCountBulletClash = 1;

@@ -58,7 +58,6 @@ public class Obstacle_jeep : MonoBehaviour
     void Update()
     {
         playerTransformCustom = PlayerController.instance.transform;
-        float distFromPlayerY = Vector3.Distance(playerTransformCustom.position, gameObject.transform.position);
         // Arrow hits count only from the first Update on, so hits landing before then do not add
         // to the count.
         startCountBulletClash = 1;

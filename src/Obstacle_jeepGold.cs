@@ -67,7 +67,6 @@ public class Obstacle_jeepGold : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		playerTransformCustom = PlayerController.instance.transform;
-		float dist = Vector3.Distance (playerTransformCustom.position, transform.position); //get distance of player
 		
 		// Arrow hits only count once Update has run at least once after Start or a reset, so hits
 		// in the first frame after reuse are ignored.

@@ -62,7 +62,6 @@ public class Obstacle_mailbox : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		playerTransformCustom = PlayerController.instance.transform;
-		float dist = Vector3.Distance (playerTransformCustom.position, transform.position); //get distance of player
 		
 		// Arrow hits count only after the first Update following Start or a reset.
 		startCountBulletClash = 1;

@@ -58,7 +58,6 @@ public class Obstacle_postBox : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		playerTransformCustom = PlayerController.instance.transform;
-		float dist = Vector3.Distance (playerTransformCustom.position, transform.position); //get distance of player
 		
 		startCountBulletClash = 1;
 		

@@ -58,7 +58,6 @@ public class Obstacle_toonSportsCar : MonoBehaviour
 	void Update () 
 	{
 		playerTransformCustom = PlayerController.instance.transform;
-		float distance = Vector3.Distance(playerTransformCustom.position, transform.position);
 		
 		// Arrow hits are only counted once Update has run, so triggers that fire before the first
 		// frame add nothing.

@@ -84,7 +84,6 @@ public class Obstacle_turret6 : MonoBehaviour
 	void Update () 
 	{
 		playerTransformCustom = PlayerController.instance.transform;
-		float distance = Vector3.Distance(playerTransformCustom.position, transform.position);
 		
 		// Arrow hits only count after the first Update, when this flag becomes 1.
 		startCountBulletClash = 1;

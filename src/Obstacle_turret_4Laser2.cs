@@ -91,7 +91,6 @@ public class Obstacle_turret_4Laser2 : MonoBehaviour {
 		
 		playerTransformCustom = PlayerController.instance.transform;
 		
-		float distance = Vector3.Distance(playerTransformCustom.position,transform.position);
 		// Set on every frame, so from the first Update onward every arrow hit can count.
 		startCountBulletClash = 1;
 		
