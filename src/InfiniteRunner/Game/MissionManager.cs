@@ -571,711 +571,640 @@ public class MissionManager : MonoBehaviour
 			if (MissionType.Mission0 == activeMissions[i] && dataManager.GetDistance() >= 500 && completed0==0) //one run 500+ meters
 			{   
 				completed0=1;
-				MissionType tempMissionType = activeMissions[i];
 				scoreMultiplier += scoreMultiplierIncrement;
 				// The multiplier is saved before the flag. Both writes happen before the return,
 				// so the next check sees the goal as done.
 				PlayerPrefs.SetFloat("multiplierSaved", scoreMultiplier);
 				PlayerPrefs.SetInt("completed0Saved", completed0);
-				return tempMissionType;
+				return activeMissions[i];
 			}				
 			else if (MissionType.Mission1 == activeMissions[i] && dataManager.GetLevelCoins(false) >= 15 && completed1==0) //one run 15+ coins
 			{   
 				completed1=1;
-				MissionType tempMissionType = activeMissions[i];
 				scoreMultiplier += scoreMultiplierIncrement;
 				PlayerPrefs.SetFloat("multiplierSaved", scoreMultiplier);
 				PlayerPrefs.SetInt("completed1Saved", completed1);
-				return tempMissionType;
+				return activeMissions[i];
 			}	
 			else if (MissionType.Mission2 == activeMissions[i] && dataManager.GetLevelCoins(true) >= 100 && completed2==0) //one run 100+ golden coins
 			{   
 				completed2=1;
-				MissionType tempMissionType = activeMissions[i];
 				scoreMultiplier += scoreMultiplierIncrement;
 				PlayerPrefs.SetFloat("multiplierSaved", scoreMultiplier);
 				PlayerPrefs.SetInt("completed2Saved", completed2);
-				return tempMissionType;
+				return activeMissions[i];
 			}	
 			else if (MissionType.Mission3 == activeMissions[i] && dataManager.reviveTotalTimes() > 0 && completed3==0) //revive bought once
 			{   
 				completed3=1;
 				
-				MissionType tempMissionType = activeMissions[i];
 				scoreMultiplier += scoreMultiplierIncrement;
 				PlayerPrefs.SetFloat("multiplierSaved", scoreMultiplier);
 				PlayerPrefs.SetInt("completed3Saved", completed3);
-				return tempMissionType;
+				return activeMissions[i];
 			}
 			else if (MissionType.Mission4 == activeMissions[i] &&  dataManager.GetJumpCount() >= 100 && completed4==0) //jump 100 times in one run
 			{   
 				completed4=1;
 				
-				MissionType tempMissionType = activeMissions[i];
 				scoreMultiplier += scoreMultiplierIncrement;
 				PlayerPrefs.SetFloat("multiplierSaved", scoreMultiplier);
 				PlayerPrefs.SetInt("completed4Saved", completed4);
-				return tempMissionType;
+				return activeMissions[i];
 			}
 			else if (MissionType.Mission5 == activeMissions[i] && dataManager.GetSlideCount() >= 100 && completed5==0 ) //slide 100 times in one run
 			{   
 				completed5=1;
 
-				MissionType tempMissionType = activeMissions[i];
 				scoreMultiplier += scoreMultiplierIncrement;
 				PlayerPrefs.SetFloat("multiplierSaved", scoreMultiplier);
 				PlayerPrefs.SetInt("completed5Saved", completed5);
-				return tempMissionType;
+				return activeMissions[i];
 			}
 			else if (MissionType.Mission6 == activeMissions[i] && dataManager.GetLevelCoins(false) >= 100 && completed6==0 ) //one run 100+ coins
 			{  
 				completed6=1; //not completed = 0, completed = 1
 
-				MissionType tempMissionType = activeMissions[i];
 				scoreMultiplier += scoreMultiplierIncrement;
 				PlayerPrefs.SetFloat("multiplierSaved", scoreMultiplier);
 				PlayerPrefs.SetInt("completed6Saved", completed6);
-				return tempMissionType;
+				return activeMissions[i];
 			}
 			else if (MissionType.Mission7 == activeMissions[i] && PowerUpManager.powerUpPickupCount >= 10 && completed7==0) //one run use 10+ power ups
 			{ 
 				completed7=1;
 				
-				MissionType tempMissionType = activeMissions[i];
 				scoreMultiplier += scoreMultiplierIncrement;
 				PlayerPrefs.SetFloat("multiplierSaved", scoreMultiplier);
 				PlayerPrefs.SetInt("completed7Saved", completed7);
-				return tempMissionType;
+				return activeMissions[i];
 			}
 			else if (MissionType.Mission8 == activeMissions[i] &&  dataManager.GetLevelCoins(true) >= 500 && completed8==0) //one run 500+ golden coin
 			{   
 				completed8=1;
 				
-				MissionType tempMissionType = activeMissions[i];
 				scoreMultiplier += scoreMultiplierIncrement;
 				PlayerPrefs.SetFloat("multiplierSaved", scoreMultiplier);
 				PlayerPrefs.SetInt("completed8Saved", completed8);
-				return tempMissionType;
+				return activeMissions[i];
 			}	
 			else if (MissionType.Mission9 == activeMissions[i] && dataManager.GetScore() >= 25000 && completed9==0) //one run get score 25000+
 			{   
 				completed9=1;
 				
-				MissionType tempMissionType = activeMissions[i];
 				scoreMultiplier += scoreMultiplierIncrement;
 				PlayerPrefs.SetFloat("multiplierSaved", scoreMultiplier);
 				PlayerPrefs.SetInt("completed9Saved", completed9);
-				return tempMissionType;
+				return activeMissions[i];
 			}
 			else if (MissionType.Mission10 == activeMissions[i]  && dataManager.GetLevelCoins(false) >= 500 && completed10==0) //one run 500+ coins
 			{   
 				completed10=1; 
 
-				MissionType tempMissionType = activeMissions[i];
 				scoreMultiplier += scoreMultiplierIncrement;
 				PlayerPrefs.SetFloat("multiplierSaved", scoreMultiplier);
 				PlayerPrefs.SetInt("completed10Saved", completed10);
-				return tempMissionType;
+				return activeMissions[i];
 			}	
 			else if (MissionType.Mission11 == activeMissions[i] && dataManager.GetJumpCount() >= 500 && completed11==0) //jump 500 times in one run
 			{   
 				completed11=1; 
 
-				MissionType tempMissionType = activeMissions[i];
 				scoreMultiplier += scoreMultiplierIncrement;
 				PlayerPrefs.SetFloat("multiplierSaved", scoreMultiplier);
 				PlayerPrefs.SetInt("completed11Saved", completed11);
-				return tempMissionType;
+				return activeMissions[i];
 			}	
 			else if (MissionType.Mission12 == activeMissions[i] && dataManager.GetDistance() < 0 && dataManager.GetPlayCount() > prevTotalPLayCount && completed12==0)
 			{   
 				completed12=1; 
 
-				MissionType tempMissionType = activeMissions[i];
 				scoreMultiplier += scoreMultiplierIncrement;
 				PlayerPrefs.SetFloat("multiplierSaved", scoreMultiplier);
 				PlayerPrefs.SetInt("completed12Saved", completed12);
-				return tempMissionType;
+				return activeMissions[i];
 			}	
 			else if (MissionType.Mission13 == activeMissions[i] && dataManager.GetScore() >= 250000 && completed13==0) //one run 250000+ score
 			{   
 				completed13=1;
 
-				MissionType tempMissionType = activeMissions[i];
 				scoreMultiplier += scoreMultiplierIncrement;
 				PlayerPrefs.SetFloat("multiplierSaved", scoreMultiplier);
 				PlayerPrefs.SetInt("completed13Saved", completed13);
-				return tempMissionType;
+				return activeMissions[i];
 			}
 			else if (MissionType.Mission14 == activeMissions[i] && PowerUpManager.powerUpPickupCount >= 50 && completed14==0) //one run use 50+ powerups
 			{  
 				completed14=1; 
 
-				MissionType tempMissionType = activeMissions[i];
 				scoreMultiplier += scoreMultiplierIncrement;
 				PlayerPrefs.SetFloat("multiplierSaved", scoreMultiplier);
 				PlayerPrefs.SetInt("completed14Saved", completed14);
-				return tempMissionType;
+				return activeMissions[i];
 			}	
 			else if (MissionType.Mission15 == activeMissions[i] && dataManager.GetSlideCount() >= 500 && completed15==0) //slide 500 times in one run
 			{   
 				completed15=1;
 
-				MissionType tempMissionType = activeMissions[i];
 				scoreMultiplier += scoreMultiplierIncrement;
 				PlayerPrefs.SetFloat("multiplierSaved", scoreMultiplier);
 				PlayerPrefs.SetInt("completed15Saved", completed15);
-				return tempMissionType;
+				return activeMissions[i];
 			}
 			else if (MissionType.Mission16 == activeMissions[i] && dataManager.GetLevelCoins(false) >= 25 && dataManager.GetLevelCoins(true) <= 0 && completed16==0) //one run 25+ coins max 0 golden
 			{  
 				completed16=1; 
 
-				MissionType tempMissionType = activeMissions[i];
 				scoreMultiplier += scoreMultiplierIncrement;
 				PlayerPrefs.SetFloat("multiplierSaved", scoreMultiplier);
 				PlayerPrefs.SetInt("completed16Saved", completed16);
-				return tempMissionType;
+				return activeMissions[i];
 			}
 			else if (MissionType.Mission17 == activeMissions[i] && dataManager.GetLevelCoins(true) >= 1000 && completed17==0) //one run 1000+ golden coins
 			{  
 				completed17=1; 
 
-				MissionType tempMissionType = activeMissions[i];
 				scoreMultiplier += scoreMultiplierIncrement;
 				PlayerPrefs.SetFloat("multiplierSaved", scoreMultiplier);
 				PlayerPrefs.SetInt("completed17Saved", completed17);
-				return tempMissionType;
+				return activeMissions[i];
 			}
 			else if (MissionType.Mission18 == activeMissions[i] && dataManager.GetJumpCount() >= 2000 && completed18==0) //jump 2000 times in one run
 			{   
 				completed18=1; 
 
-				MissionType tempMissionType = activeMissions[i];
 				scoreMultiplier += scoreMultiplierIncrement;
 				PlayerPrefs.SetFloat("multiplierSaved", scoreMultiplier);
 				PlayerPrefs.SetInt("completed18Saved", completed18);
-				return tempMissionType;
+				return activeMissions[i];
 			}	
 			else if (MissionType.Mission19 == activeMissions[i] && dataManager.reviveTotalTimes() >= 3 && completed19==0) //revive bought 3+ times in one run
 			{   
 				completed19=1; 
 
-				MissionType tempMissionType = activeMissions[i];
 				scoreMultiplier += scoreMultiplierIncrement;
 				PlayerPrefs.SetFloat("multiplierSaved", scoreMultiplier);
 				PlayerPrefs.SetInt("completed19Saved", completed19);
-				return tempMissionType;
+				return activeMissions[i];
 			}
 			else if (MissionType.Mission20 == activeMissions[i] && dataManager.GetSlideCount() >= 2000 && completed20==0) //slide 2000 times in one run
 			{   
 				completed20=1; 
 
-				MissionType tempMissionType = activeMissions[i];
 				scoreMultiplier += scoreMultiplierIncrement;
 				PlayerPrefs.SetFloat("multiplierSaved", scoreMultiplier);
 				PlayerPrefs.SetInt("completed20Saved", completed20);
-				return tempMissionType;
+				return activeMissions[i];
 			}	
 			else if (MissionType.Mission21 == activeMissions[i] && dataManager.GetScore() >= 500000 && completed21==0) //one run 500000+ score
 			{   
 				completed21=1; 
 
-				MissionType tempMissionType = activeMissions[i];
 				scoreMultiplier += scoreMultiplierIncrement;
 				PlayerPrefs.SetFloat("multiplierSaved", scoreMultiplier);
 				PlayerPrefs.SetInt("completed21Saved", completed21);
-				return tempMissionType;
+				return activeMissions[i];
 			}
 			else if (MissionType.Mission22 == activeMissions[i] && dataManager.GetLevelCoins(false) >= 200 && dataManager.GetLevelCoins(true) <= 0 && completed22==0) //one run 200+ coin, max 0 gold coins
 			{  
 				completed22=1; 
 
-				MissionType tempMissionType = activeMissions[i];
 				scoreMultiplier += scoreMultiplierIncrement;
 				PlayerPrefs.SetFloat("multiplierSaved", scoreMultiplier);
 				PlayerPrefs.SetInt("completed22Saved", completed22);
-				return tempMissionType;
+				return activeMissions[i];
 			}
 			else if (MissionType.Mission23 == activeMissions[i] && PowerUpManager.powerUpPickupCount >= 100 && completed23==0) //use 100 power up one run
 			{  
 				completed23=1; 
 
-				MissionType tempMissionType = activeMissions[i];
 				scoreMultiplier += scoreMultiplierIncrement;
 				PlayerPrefs.SetFloat("multiplierSaved", scoreMultiplier);
 				PlayerPrefs.SetInt("completed23Saved", completed23);
-				return tempMissionType;
+				return activeMissions[i];
 			}	
 			else if (MissionType.Mission24 == activeMissions[i] && dataManager.GetDistance() >= 2500 && completed24==0) //1 run 2500+ meter
 			{   
 				completed24=1; 
 
-				MissionType tempMissionType = activeMissions[i];
 				scoreMultiplier += scoreMultiplierIncrement;
 				PlayerPrefs.SetFloat("multiplierSaved", scoreMultiplier);
 				PlayerPrefs.SetInt("completed24Saved", completed24);
-				return tempMissionType;
+				return activeMissions[i];
 			}
 			else if (MissionType.Mission25 == activeMissions[i] && dataManager.GetLevelCoins(true) >= 2500 && completed25==0) //1 run 2500+ golden coins
 			{  
 				completed25=1; 
 
-				MissionType tempMissionType = activeMissions[i];
 				scoreMultiplier += scoreMultiplierIncrement;
 				PlayerPrefs.SetFloat("multiplierSaved", scoreMultiplier);
 				PlayerPrefs.SetInt("completed25Saved", completed25);
-				return tempMissionType;
+				return activeMissions[i];
 			}
 			else if (MissionType.Mission26 == activeMissions[i] && dataManager.GetJumpCount() >= 5000 && completed26==0) //jump 5000 times in one run
 			{   
 				completed26=1; 
 
-				MissionType tempMissionType = activeMissions[i];
 				scoreMultiplier += scoreMultiplierIncrement;
 				PlayerPrefs.SetFloat("multiplierSaved", scoreMultiplier);
 				PlayerPrefs.SetInt("completed26Saved", completed26);
-				return tempMissionType;
+				return activeMissions[i];
 			}
 			else if (MissionType.Mission27 == activeMissions[i] && PowerUpManager.powerUpPickupCount >= 500 && completed27==0) //one run use powerup 500 times
 			{	
 				completed27=1; 
 
-				MissionType tempMissionType = activeMissions[i];
 				scoreMultiplier += scoreMultiplierIncrement;
 				PlayerPrefs.SetFloat("multiplierSaved", scoreMultiplier);
 				PlayerPrefs.SetInt("completed27Saved", completed27);
-				return tempMissionType;
+				return activeMissions[i];
 			}
 			else if (MissionType.Mission28 == activeMissions[i] && dataManager.GetDistance() < 0 && dataManager.GetPlayCount() > prevTotalPLayCount && completed28==0)
 			{   
 				completed28=1; 
 
-				MissionType tempMissionType = activeMissions[i];
 				scoreMultiplier += scoreMultiplierIncrement;
 				PlayerPrefs.SetFloat("multiplierSaved", scoreMultiplier);
 				PlayerPrefs.SetInt("completed28Saved", completed28);
-				return tempMissionType;
+				return activeMissions[i];
 			}
 			else if (MissionType.Mission29 == activeMissions[i]&& dataManager.GetScore() >= 50000 && completed29==0) //one run 50000+ score
 			{   
 				completed29=1; 
 
-				MissionType tempMissionType = activeMissions[i];
 				scoreMultiplier += scoreMultiplierIncrement;
 				PlayerPrefs.SetFloat("multiplierSaved", scoreMultiplier);
 				PlayerPrefs.SetInt("completed29Saved", completed29);
-				return tempMissionType;
+				return activeMissions[i];
 			}	
 			else if (MissionType.Mission30 == activeMissions[i] && dataManager.reviveTotalTimes() >= 5 && completed30==0) //one run bought revive 5 times
 			{   
 				completed30=1; 
 
-				MissionType tempMissionType = activeMissions[i];
 				scoreMultiplier += scoreMultiplierIncrement;
 				PlayerPrefs.SetFloat("multiplierSaved", scoreMultiplier);
 				PlayerPrefs.SetInt("completed30Saved", completed30);
-				return tempMissionType;
+				return activeMissions[i];
 			}
 			else if (MissionType.Mission31 == activeMissions[i] && dataManager.GetSlideCount() >= 5000 && completed31==0 ) //slide total 5000 times in one run
 			{   
 				completed31=1; 
 
-				MissionType tempMissionType = activeMissions[i];
 				scoreMultiplier += scoreMultiplierIncrement;
 				PlayerPrefs.SetFloat("multiplierSaved", scoreMultiplier);
 				PlayerPrefs.SetInt("completed31Saved", completed31);
-				return tempMissionType;
+				return activeMissions[i];
 			}
 			else if (MissionType.Mission32 == activeMissions[i] && dataManager.GetScore() >= 2500000 && completed32==0) //one run 2500000+ score
 			{   
 				completed32=1; 
 
-				MissionType tempMissionType = activeMissions[i];
 				scoreMultiplier += scoreMultiplierIncrement;
 				PlayerPrefs.SetFloat("multiplierSaved", scoreMultiplier);
 				PlayerPrefs.SetInt("completed32Saved", completed32);
-				return tempMissionType;
+				return activeMissions[i];
 			}
 			else if (MissionType.Mission33 == activeMissions[i] && PowerUpManager.powerUpPickupCount >= 25 && dataManager.GetLevelCoins(true) <= 0 && completed33==0) //one run use powerup 25 times, max 0 gold
 			{   
 				completed33=1; 
 
-				MissionType tempMissionType = activeMissions[i];
 				scoreMultiplier += scoreMultiplierIncrement;
 				PlayerPrefs.SetFloat("multiplierSaved", scoreMultiplier);
 				PlayerPrefs.SetInt("completed33Saved", completed33);
-				return tempMissionType;
+				return activeMissions[i];
 			}
 			else if (MissionType.Mission34 == activeMissions[i] && dataManager.GetDistance() >= 5000 && completed34==0) //one run 5000+ meters
 			{   
 				completed34=1; 
 
-				MissionType tempMissionType = activeMissions[i];
 				scoreMultiplier += scoreMultiplierIncrement;
 				PlayerPrefs.SetFloat("multiplierSaved", scoreMultiplier);
 				PlayerPrefs.SetInt("completed34Saved", completed34);
-				return tempMissionType;
+				return activeMissions[i];
 			}
 			else if (MissionType.Mission35 == activeMissions[i] && dataManager.GetLevelCoins(true) >= 5000 && completed35==0) //one run 5000+ gold coins
 			{   
 				completed35=1; 
 
-				MissionType tempMissionType = activeMissions[i];
 				scoreMultiplier += scoreMultiplierIncrement;
 				PlayerPrefs.SetFloat("multiplierSaved", scoreMultiplier);
 				PlayerPrefs.SetInt("completed35Saved", completed35);
-				return tempMissionType;
+				return activeMissions[i];
 			}
 			else if (MissionType.Mission36 == activeMissions[i] && dataManager.GetSlideCount() >= 250 && dataManager.GetDistance() <=5000 && completed36==0) //slide 250+ times but not longer than 5000m
 			{   
 				completed36=1; 
 
-				MissionType tempMissionType = activeMissions[i];
 				scoreMultiplier += scoreMultiplierIncrement;
 				PlayerPrefs.SetFloat("multiplierSaved", scoreMultiplier);
 				PlayerPrefs.SetInt("completed36Saved", completed36);
-				return tempMissionType;
+				return activeMissions[i];
 			}
 			else if (MissionType.Mission37 == activeMissions[i] && PowerUpManager.powerUpPickupCount >= 200 && dataManager.GetLevelCoins(true) <= 0 && completed37==0) //one run use power up 200 times, max 0 gold
 			{    
 				completed37=1; 
 
-				MissionType tempMissionType = activeMissions[i];
 				scoreMultiplier += scoreMultiplierIncrement;
 				PlayerPrefs.SetFloat("multiplierSaved", scoreMultiplier);
 				PlayerPrefs.SetInt("completed37Saved", completed37);
-				return tempMissionType;
+				return activeMissions[i];
 			}
 			else if (MissionType.Mission38 == activeMissions[i] && dataManager.reviveTotalTimes() >= 10 && completed38==0) //one run bought revive 10 times
 			{   
 				completed38=1; 
 
-				MissionType tempMissionType = activeMissions[i];
 				scoreMultiplier += scoreMultiplierIncrement;
 				PlayerPrefs.SetFloat("multiplierSaved", scoreMultiplier);
 				PlayerPrefs.SetInt("completed38Saved", completed38);
-				return tempMissionType;
+				return activeMissions[i];
 			}	
 			else if (MissionType.Mission39 == activeMissions[i] && dataManager.GetJumpCount() >= 250 && dataManager.GetDistance() <=5000 && completed39==0) //jump 250 times max 5000m
 			{  
 				completed39=1; 
 
-				MissionType tempMissionType = activeMissions[i];
 				scoreMultiplier += scoreMultiplierIncrement;
 				PlayerPrefs.SetFloat("multiplierSaved", scoreMultiplier);
 				PlayerPrefs.SetInt("completed39Saved", completed39);
-				return tempMissionType;
+				return activeMissions[i];
 			}
 			else if (MissionType.Mission40 == activeMissions[i] && dataManager.GetDistance() >= 10000 && completed40==0) //1 run 10000+ meters
 			{   
 				completed40=1; 
 
-				MissionType tempMissionType = activeMissions[i];
 				scoreMultiplier += scoreMultiplierIncrement;
 				PlayerPrefs.SetFloat("multiplierSaved", scoreMultiplier);
 				PlayerPrefs.SetInt("completed40Saved", completed40);
-				return tempMissionType;
+				return activeMissions[i];
 			}
 			else if (MissionType.Mission41 == activeMissions[i] && dataManager.GetScore() >= 5000000 && completed41==0) //one run 5000000+ score
 			{   
 				completed41=1; 
 
-				MissionType tempMissionType = activeMissions[i];
 				scoreMultiplier += scoreMultiplierIncrement;
 				PlayerPrefs.SetFloat("multiplierSaved", scoreMultiplier);
 				PlayerPrefs.SetInt("completed41Saved", completed41);
-				return tempMissionType;
+				return activeMissions[i];
 			}
 			else if (MissionType.Mission42 == activeMissions[i] && dataManager.GetSlideCount() >= 1000 && dataManager.GetDistance() <=10000 && completed42==0) //slide 1000+ max 10000m
 			{   
 				completed42=1; 
 
-				MissionType tempMissionType = activeMissions[i];
 				scoreMultiplier += scoreMultiplierIncrement;
 				PlayerPrefs.SetFloat("multiplierSaved", scoreMultiplier);
 				PlayerPrefs.SetInt("completed42Saved", completed42);
-				return tempMissionType;
+				return activeMissions[i];
 			}	
 			else if (MissionType.Mission43 == activeMissions[i] && dataManager.TotalLifetimePowerPickUp() >= 100000 && completed43==0) //total lifetime power up picked up 100000 times
 			{   
 				completed43=1; 
 
-				MissionType tempMissionType = activeMissions[i];
 				scoreMultiplier += scoreMultiplierIncrement;
 				PlayerPrefs.SetFloat("multiplierSaved", scoreMultiplier);
 				PlayerPrefs.SetInt("completed43Saved", completed43);
-				return tempMissionType;
+				return activeMissions[i];
 			}
 			else if (MissionType.Mission44 == activeMissions[i] && dataManager.GetDistance() >= 100000 && completed44==0) //1 run 100000+ meters
 			{   
 				completed44=1; 
 
-				MissionType tempMissionType = activeMissions[i];
 				scoreMultiplier += scoreMultiplierIncrement;
 				PlayerPrefs.SetFloat("multiplierSaved", scoreMultiplier);
 				PlayerPrefs.SetInt("completed44Saved", completed44);
-				return tempMissionType;
+				return activeMissions[i];
 			}
 			else if (MissionType.Mission45 == activeMissions[i] && dataManager.GetLevelCoins(true) >= 100000 && completed45==0) //1 run 100000+ gold coins
 			{   
 				completed45=1; 
 
-				MissionType tempMissionType = activeMissions[i];
 				scoreMultiplier += scoreMultiplierIncrement;
 				PlayerPrefs.SetFloat("multiplierSaved", scoreMultiplier);
 				PlayerPrefs.SetInt("completed45Saved", completed45);
-				return tempMissionType;
+				return activeMissions[i];
 			}
 			else if (MissionType.Mission46 == activeMissions[i] && dataManager.GetDistance() >= 1000000 && completed46==0) //one run 1000000 meters
 			{   
 				completed46=1; 
 
-				MissionType tempMissionType = activeMissions[i];
 				scoreMultiplier += scoreMultiplierIncrement;
 				PlayerPrefs.SetFloat("multiplierSaved", scoreMultiplier);
 				PlayerPrefs.SetInt("completed46Saved", completed46);
-				return tempMissionType;
+				return activeMissions[i];
 			}
 			else if (MissionType.Mission47 == activeMissions[i] && dataManager.GetJumpCount() >= 1000 && dataManager.GetDistance() <=10000 && completed47==0) //jump 1000 times max 10000m
 			{   
 				completed47=1; 
 
-				MissionType tempMissionType = activeMissions[i];
 				scoreMultiplier += scoreMultiplierIncrement;
 				PlayerPrefs.SetFloat("multiplierSaved", scoreMultiplier);
 				PlayerPrefs.SetInt("completed47Saved", completed47);
-				return tempMissionType;
+				return activeMissions[i];
 			}	
 			else if (MissionType.Mission48 == activeMissions[i] && dataManager.GetScore() >= 10000000 && completed48==0) //one run 10000000+ score
 			{   
 				completed48=1; 
 
-				MissionType tempMissionType = activeMissions[i];
 				scoreMultiplier += scoreMultiplierIncrement;
 				PlayerPrefs.SetFloat("multiplierSaved", scoreMultiplier);
 				PlayerPrefs.SetInt("completed48Saved", completed48);
-				return tempMissionType;
+				return activeMissions[i];
 			}
 			else if (MissionType.Mission49 == activeMissions[i] && dataManager.GetSlideCountTotal() + dataManager.GetSlideCount() >= 100000 && completed49==0) //slide total 100000
 			{   
 				completed49=1; 
 
-				MissionType tempMissionType = activeMissions[i];
 				scoreMultiplier += scoreMultiplierIncrement;
 				PlayerPrefs.SetFloat("multiplierSaved", scoreMultiplier);
 				PlayerPrefs.SetInt("completed49Saved", completed49);
-				return tempMissionType;
+				return activeMissions[i];
 			}		
 			else if (MissionType.Mission50 == activeMissions[i] && dataManager.GetDistance() >= 1000 && dataManager.GetLevelCoins(true) <= 0 && completed50==0) //1 run 1000+m, max 0 gold coin
 			{   
 				completed50=1; 
 
-				MissionType tempMissionType = activeMissions[i];
 				scoreMultiplier += scoreMultiplierIncrement;
 				PlayerPrefs.SetFloat("multiplierSaved", scoreMultiplier);
 				PlayerPrefs.SetInt("completed50Saved", completed50);
-				return tempMissionType;
+				return activeMissions[i];
 			}	
 			else if (MissionType.Mission51 == activeMissions[i] && dataManager.GetLevelCoins(true) >= 500000 && completed51==0) //one run 500000+ gold coins
 			{   
 				completed51=1; 
 
-				MissionType tempMissionType = activeMissions[i];
 				scoreMultiplier += scoreMultiplierIncrement;
 				PlayerPrefs.SetFloat("multiplierSaved", scoreMultiplier);
 				PlayerPrefs.SetInt("completed51Saved", completed51);
-				return tempMissionType;
+				return activeMissions[i];
 			}
 			else if (MissionType.Mission52 == activeMissions[i] && dataManager.GetDistance() >= 20000 && dataManager.GetLevelCoins(true) <= 0 && completed52==0) //one run 20000+ m, max 0 gold coin 
 			{   
 				completed52=1; 
 
-				MissionType tempMissionType = activeMissions[i];
 				scoreMultiplier += scoreMultiplierIncrement;
 				PlayerPrefs.SetFloat("multiplierSaved", scoreMultiplier);
 				PlayerPrefs.SetInt("completed52Saved", completed52);
-				return tempMissionType;
+				return activeMissions[i];
 			}			
 			else if (MissionType.Mission53 == activeMissions[i] && dataManager.GetScore() >= 50000 && dataManager.GetLevelCoins(true) <= 0 && completed53==0) //one run 50000+ score, max 0 gold coin
 			{   
 				completed53=1; 
 
-				MissionType tempMissionType = activeMissions[i];
 				scoreMultiplier += scoreMultiplierIncrement;
 				PlayerPrefs.SetFloat("multiplierSaved", scoreMultiplier);
 				PlayerPrefs.SetInt("completed53Saved", completed53);
-				return tempMissionType;
+				return activeMissions[i];
 			}
 			else if (MissionType.Mission54 == activeMissions[i] && dataManager.GetLevelCoins(true) >= 5000 && PlayerPrefs.GetInt("levelMagnetCount") <= 0 && completed54==0) //one run 5000+ gold coins +no magnet activated
 			{   
 				completed54=1; 
 
-				MissionType tempMissionType = activeMissions[i];
 				scoreMultiplier += scoreMultiplierIncrement;
 				PlayerPrefs.SetFloat("multiplierSaved", scoreMultiplier);
 				PlayerPrefs.SetInt("completed54Saved", completed54);
-				return tempMissionType;
+				return activeMissions[i];
 			}		
 			else if (MissionType.Mission55 == activeMissions[i] && dataManager.GetScore() >= 200000 && dataManager.GetLevelCoins(true) <= 0 && completed55==0) //one run 200000+ score, max 0 gold coin
 			{   
 				completed55=1;
 
-				MissionType tempMissionType = activeMissions[i];
 				scoreMultiplier += scoreMultiplierIncrement;
 				PlayerPrefs.SetFloat("multiplierSaved", scoreMultiplier);
 				PlayerPrefs.SetInt("completed55Saved", completed55);
-				return tempMissionType;
+				return activeMissions[i];
 			}
 			else if (MissionType.Mission56 == activeMissions[i] && dataManager.GetLevelCoins(true) >= 20000 && PlayerPrefs.GetInt("levelMagnetCount") <= 0 && completed56==0) //one run 20000+ gold coins, max 0 magnet
 			{  
 				completed56=1; 
 
-				MissionType tempMissionType = activeMissions[i];
 				scoreMultiplier += scoreMultiplierIncrement;
 				PlayerPrefs.SetFloat("multiplierSaved", scoreMultiplier);
 				PlayerPrefs.SetInt("completed56Saved", completed56);
-				return tempMissionType;
+				return activeMissions[i];
 			}
 			else if (MissionType.Mission57 == activeMissions[i] && dataManager.GetScore() >= 100000 && PowerUpManager.powerUpPickupCount <= 0 && completed57==0) //one run 100000+ score, max 0 power up
 			{  
 				completed57=1; 
 
-				MissionType tempMissionType = activeMissions[i];
 				scoreMultiplier += scoreMultiplierIncrement;
 				PlayerPrefs.SetFloat("multiplierSaved", scoreMultiplier);
 				PlayerPrefs.SetInt("completed57Saved", completed57);
-				return tempMissionType;
+				return activeMissions[i];
 			}			
 			else if (MissionType.Mission58 == activeMissions[i] && dataManager.GetTotalCoins(true) + dataManager.GetLevelCoins(true) >= 1000000 && completed58==0) //1000000 gold coins
 			{    
 				completed58=1;
 
-				MissionType tempMissionType = activeMissions[i];
 				scoreMultiplier += scoreMultiplierIncrement;
 				PlayerPrefs.SetFloat("multiplierSaved", scoreMultiplier);
 				PlayerPrefs.SetInt("completed58Saved", completed58);
-				return tempMissionType;
+				return activeMissions[i];
 			}
 			else if (MissionType.Mission59 == activeMissions[i] && dataManager.GetScore() >= 1000000 && PowerUpManager.powerUpPickupCount <= 0 && completed59==0)  //one run 1000000+ score, max 0 power up
 			{   
 				completed59=1; 
 
-				MissionType tempMissionType = activeMissions[i];
 				scoreMultiplier += scoreMultiplierIncrement;
 				PlayerPrefs.SetFloat("multiplierSaved", scoreMultiplier);
 				PlayerPrefs.SetInt("completed59Saved", completed59);
-				return tempMissionType;
+				return activeMissions[i];
 			}
 			else if (MissionType.Mission60 == activeMissions[i] && dataManager.GetJumpCountTotal() + dataManager.GetJumpCount() >= 100000 && completed60==0) //jump total 100000 times
 			{   
 				completed60=1; 
 
-				MissionType tempMissionType = activeMissions[i];
 				scoreMultiplier += scoreMultiplierIncrement;
 				PlayerPrefs.SetFloat("multiplierSaved", scoreMultiplier);
 				PlayerPrefs.SetInt("completed60Saved", completed60);
-				return tempMissionType;
+				return activeMissions[i];
 			}	
 			else if (MissionType.Mission61 == activeMissions[i] && dataManager.TotalRevive() >= 1000 && completed61==0) //total bought 1000 revive
 			{   
 				completed61=1; 
 
-				MissionType tempMissionType = activeMissions[i];
 				scoreMultiplier += scoreMultiplierIncrement;
 				PlayerPrefs.SetFloat("multiplierSaved", scoreMultiplier);
 				PlayerPrefs.SetInt("completed61Saved", completed61);
-				return tempMissionType;
+				return activeMissions[i];
 			}		
 			else if (MissionType.Mission62 == activeMissions[i] && dataManager.GetTotalCoins(true) + dataManager.GetLevelCoins(true) >= 10000000 && completed62==0) //10000000 gold coins
 			{   
 				completed62=1;
 
-				MissionType tempMissionType = activeMissions[i];
 				scoreMultiplier += scoreMultiplierIncrement;
 				PlayerPrefs.SetFloat("multiplierSaved", scoreMultiplier);
 				PlayerPrefs.SetInt("completed62Saved", completed62);
-				return tempMissionType;
+				return activeMissions[i];
 			}			
 			else if (MissionType.Mission63 == activeMissions[i] && dataManager.GetTotalCoins(false) + dataManager.GetLevelCoins(false) >= 100000 && completed63==0) //100000 coins
 			{   
 				completed63=1; 
 
-				MissionType tempMissionType = activeMissions[i];
 				scoreMultiplier += scoreMultiplierIncrement;
 				PlayerPrefs.SetFloat("multiplierSaved", scoreMultiplier);
 				PlayerPrefs.SetInt("completed63Saved", completed63);
-				return tempMissionType;
+				return activeMissions[i];
 			}			
 			else if (MissionType.Mission64 == activeMissions[i] && dataManager.TotalRevive() >= 10000 && completed64==0) //total bought revive 10000
 			{   
 				completed64=1;
 
-				MissionType tempMissionType = activeMissions[i];
 				scoreMultiplier += scoreMultiplierIncrement;
 				PlayerPrefs.SetFloat("multiplierSaved", scoreMultiplier);
 				PlayerPrefs.SetInt("completed64Saved", completed64);
-				return tempMissionType;
+				return activeMissions[i];
 			}
 			else if (MissionType.Mission65 == activeMissions[i] && PlayerPrefs.GetInt("lifeTimeScore") + dataManager.GetScore() >= 1000000 && completed65==0) //total score 1000000
 			{   
 				completed65=1;
 
-				MissionType tempMissionType = activeMissions[i];
 				scoreMultiplier += scoreMultiplierIncrement;
 				PlayerPrefs.SetFloat("multiplierSaved", scoreMultiplier);
 				PlayerPrefs.SetInt("completed65Saved", completed65);
-				return tempMissionType;
+				return activeMissions[i];
 			}			
 			else if (MissionType.Mission66 == activeMissions[i] && PlayerPrefs.GetInt("lifeTimeDistance") + dataManager.GetDistance() >= 1000000 && completed66==0) //total distance 1000000 meters
 			{   
 				completed66=1;
 
-				MissionType tempMissionType = activeMissions[i];
 				scoreMultiplier += scoreMultiplierIncrement;
 				PlayerPrefs.SetFloat("multiplierSaved", scoreMultiplier);
 				PlayerPrefs.SetInt("completed66Saved", completed66);
-				return tempMissionType;
+				return activeMissions[i];
 			}	
 			else if (MissionType.Mission67 == activeMissions[i] && dataManager.GetJumpCountTotal() + dataManager.GetJumpCount() >= 1000000 && completed67==0) //total jump 1000000 times
 			{   
 				completed67=1; 
 
-				MissionType tempMissionType = activeMissions[i];
 				scoreMultiplier += scoreMultiplierIncrement;
 				PlayerPrefs.SetFloat("multiplierSaved", scoreMultiplier);
 				PlayerPrefs.SetInt("completed67Saved", completed67);
-				return tempMissionType;
+				return activeMissions[i];
 			}		
 			else if (MissionType.Mission68 == activeMissions[i] && dataManager.GetSlideCountTotal() + dataManager.GetSlideCount() >= 1000000 && completed68==0) //total slide 1000000 times
 			{   
 				completed68=1; 
 
-				MissionType tempMissionType = activeMissions[i];
 				scoreMultiplier += scoreMultiplierIncrement;
 				PlayerPrefs.SetFloat("multiplierSaved", scoreMultiplier);
 				PlayerPrefs.SetInt("completed68Saved", completed68);
-				return tempMissionType;
+				return activeMissions[i];
 			}
 			else if (MissionType.Mission69 == activeMissions[i] && PlayerPrefs.GetInt("lifeTimeScore") + dataManager.GetScore() >= 10000000 && completed69==0) //total score 10000000
 			{   
 				completed69=1;
 				
-				MissionType tempMissionType = activeMissions[i];
 				scoreMultiplier += scoreMultiplierIncrement;
 				PlayerPrefs.SetFloat("multiplierSaved", scoreMultiplier);
 				PlayerPrefs.SetInt("completed69Saved", completed69);
-				return tempMissionType;
+				return activeMissions[i];
 			}	
 			else if (MissionType.Mission70 == activeMissions[i] && PlayerPrefs.GetInt("lifeTimeDistance") + dataManager.GetDistance() >= 10000000 && completed70==0) //total distance 10000000 meters
 			{ 
 				completed70=1; 
 				
-				MissionType tempMissionType = activeMissions[i];
 				scoreMultiplier += scoreMultiplierIncrement;
 				PlayerPrefs.SetFloat("multiplierSaved", scoreMultiplier);
 				PlayerPrefs.SetInt("completed70Saved", completed70);
-				return tempMissionType;
+				return activeMissions[i];
 			}
 		}
 
