@@ -90,10 +90,10 @@ public class Obstacle_Stone_FrogElectroRight : MonoBehaviour {
 			/// </summary>
 			public void SetAllCollidersStatus (bool active) {
 
-        var walkToColliders = myParent.GetComponents<Collider>();
+        var colliders = myParent.GetComponents<Collider>();
 
-        foreach (var res in walkToColliders) {
-            res.enabled = active;
+        foreach (var col in colliders) {
+            col.enabled = active;
         }
     }
 

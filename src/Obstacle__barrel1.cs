@@ -84,10 +84,10 @@ public class Obstacle__barrel1 : MonoBehaviour {
 
 			public void SetAllCollidersStatus (bool active) {
 
-        var walkToColliders = myParent.GetComponents<Collider>();
+        var colliders = myParent.GetComponents<Collider>();
 
-        foreach (var res in walkToColliders) {
-            res.enabled = active;
+        foreach (var col in colliders) {
+            col.enabled = active;
         }
     }
 

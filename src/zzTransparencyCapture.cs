@@ -27,12 +27,12 @@ public class zzTransparencyCapture
 		{
 			for ( int y = 0; y < textureWithWhiteBackground.height; y++ )
 			{
-				Color color1 = textureWithBlackBackground.GetPixel( x, y );
-				Color color2 = textureWithWhiteBackground.GetPixel( x, y );
+				Color colorWhenBlack = textureWithBlackBackground.GetPixel( x, y );
+				Color colorWhenWhite = textureWithWhiteBackground.GetPixel( x, y );
 				// Skipped pixels keep their white-background value.
-				if ( color1 != Color.clear )
+				if ( colorWhenBlack != Color.clear )
 				{
-					textureWithWhiteBackground.SetPixel( x, y, getColor( color1, color2 ) );
+					textureWithWhiteBackground.SetPixel( x, y, getColor( colorWhenBlack, colorWhenWhite ) );
 				}
 			}
 		}

@@ -7,11 +7,11 @@ public class zzTransparencyCaptureExample : MonoBehaviour
 	
 	private const KeyCode captureKey = KeyCode.C;
 	private Vector3 lastMousePosition;
-	private int c;
+	private int screenshotNumber;
 	
 	void Start() {
 		this.lastMousePosition = Input.mousePosition;
-		this.c = 0;
+		this.screenshotNumber = 0;
 	}
 	
 	public void capture()
@@ -22,8 +22,8 @@ public class zzTransparencyCaptureExample : MonoBehaviour
 			Object.Destroy( capturedImage );
 		}
 		// The counter starts at 0 each run, so files from a previous run are overwritten.
-		zzTransparencyCapture.captureScreenshot( "Screenshot " + this.c + ".png");
-		this.c++;
+		zzTransparencyCapture.captureScreenshot( "Screenshot " + this.screenshotNumber + ".png");
+		this.screenshotNumber++;
 	}
 	
 	public void Update()

@@ -287,7 +287,7 @@ public class ObstacleTests : Fresh
 		Host.Frame(F);
 		HoverSkillOne guns = Spawn<HoverSkillOne>("HoverSkillOne");
 		MachineGunBUllet bullet = Spawn<MachineGunBUllet>("MachineGunBullet");
-		Animation clip = bullet.gameObject.AddComponent<Animation>();
+		Animation animation = bullet.gameObject.AddComponent<Animation>();
 
 		foreach (int tap in new[] { 1, 0 })
 		{
@@ -300,8 +300,8 @@ public class ObstacleTests : Fresh
 			Assert.Equal(on, guns.bullet2Renderer.renderer.enabled);
 			foreach (GameObject c in guns.extrabullet1Collider.Concat(new[] { guns.bullet1Collider, guns.bullet2Collider }))
 				Assert.Equal(on, c.collider.enabled);
-			Assert.Equal(on ? "machineGun_shootRight" : null, clip.playing);
-			Assert.Equal(on ? 1f : 0f, clip["machineGun_shootRight"].speed);
+			Assert.Equal(on ? "machineGun_shootRight" : null, animation.playing);
+			Assert.Equal(on ? 1f : 0f, animation["machineGun_shootRight"].speed);
 		}
 	}
 

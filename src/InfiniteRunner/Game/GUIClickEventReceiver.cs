@@ -15,7 +15,7 @@ namespace InfiniteRunner.Game {
 
     private int totalCoinsAvailable;
     private DataManager dataManager;
-    private MissionManager missionManagerBypass;
+    private MissionManager missionManager;
     private MissionType[] activeMissions;
     /// <summary>
     /// This is static, so every receiver and any other script share one value. The mission screens
@@ -33,7 +33,7 @@ namespace InfiniteRunner.Game {
     public void Start()
     {
         this.dataManager = DataManager.instance;
-        this.missionManagerBypass = MissionManager.instance;
+        this.missionManager = MissionManager.instance;
     }
 
     /// <summary>
