@@ -50,7 +50,7 @@ public class Obstacle_FrenchClassicCar : MonoBehaviour
 	{
 		// The player transform is fetched again every frame, so PlayerController.instance must
 		// exist whenever this obstacle is active.
-		playerTransformCustom = InfiniteRunner.Player.PlayerController.instance.transform;;
+		playerTransformCustom = InfiniteRunner.Player.PlayerController.instance.transform;
 		// Arrow hits only count once Update has run at least once, so a trigger in the first frame
 		// after activation adds nothing.
 		startCountBulletClash =1;

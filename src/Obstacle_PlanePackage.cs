@@ -55,7 +55,7 @@ public class Obstacle_PlanePackage : MonoBehaviour
 	
 	void Update () 
 	{
-		playerTransformCustom = InfiniteRunner.Player.PlayerController.instance.transform;;
+		playerTransformCustom = InfiniteRunner.Player.PlayerController.instance.transform;
 		// Arrow hits count only after the first Update has run after activation.
 		startCountBulletClash =1;
 		// The counter path darkens and explodes the package but leaves it visible and does not set

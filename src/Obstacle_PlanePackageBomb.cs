@@ -51,7 +51,7 @@ public class Obstacle_PlanePackageBomb : MonoBehaviour
 	
 	void Update () 
 	{
-		playerTransformCustom = InfiniteRunner.Player.PlayerController.instance.transform;;
+		playerTransformCustom = InfiniteRunner.Player.PlayerController.instance.transform;
 		// Arrow hits count only after the first Update has run after activation.
 		startCountBulletClash =1;
 		// The bomb is destroyed at the earliest on the frame after the hit, and only once until

@@ -1163,11 +1163,11 @@ public class SpriteMgr : MonoBehaviour
         }
         else
         {
-            upgradeButtonLogin.renderer.material.color = new Color(1f, 1f, 1f, 1f);
-            statsAchievementButtonLogin.renderer.material.color = new Color(1f, 1f, 1f, 1f);
-            shopGiftButtonLogin.renderer.material.color = new Color(1f, 1f, 1f, 1f);
-            missionListButtonLogin.renderer.material.color = new Color(1f, 1f, 1f, 1f);
-            settingButtonLogin.renderer.material.color = new Color(1f, 1f, 1f, 1f);
+            upgradeButtonLogin.renderer.material.color = Color.white;
+            statsAchievementButtonLogin.renderer.material.color = Color.white;
+            shopGiftButtonLogin.renderer.material.color = Color.white;
+            missionListButtonLogin.renderer.material.color = Color.white;
+            settingButtonLogin.renderer.material.color = Color.white;
 
             startButtonLoginAllowed = 1;
 

@@ -36,9 +36,7 @@ public class TimerManager : MonoBehaviour {
 	public int CheckNewDateTimeElapsed(){
 		currentDate = System.DateTime.Now;
 		
-		long temp = Convert.ToInt64(PlayerPrefs.GetString("videoMenuTimer"));
-		
-		oldDate = DateTime.FromBinary(temp);
+		oldDate = DateTime.FromBinary(Convert.ToInt64(PlayerPrefs.GetString("videoMenuTimer")));
 		
 		TimeSpan difference = currentDate.Subtract(oldDate);
 		

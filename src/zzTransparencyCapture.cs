@@ -37,13 +37,12 @@ public class zzTransparencyCapture
 			}
 		}
 		textureWithWhiteBackground.Apply();
-		Texture2D returnValue = textureWithWhiteBackground;
 		Object.DestroyImmediate( textureWithBlackBackground );
 		
 		camera.backgroundColor = oldColor;
 		camera.clearFlags = oldClearFlags;
 		
-		return returnValue;
+		return textureWithWhiteBackground;
 	}
 	
 	public static Texture2D captureScreenshot()

@@ -16,7 +16,6 @@ public class zzTransparencyCaptureExample : MonoBehaviour
 	
 	public void capture()
 	{
-		Rect captureRect = new Rect( 0, 0, Screen.width, Screen.height );
 		if ( capturedImage )
 		{
 			Object.Destroy( capturedImage );
