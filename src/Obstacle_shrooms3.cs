@@ -68,8 +68,6 @@ public class Obstacle_shrooms3 : MonoBehaviour
 
 	public  void OnTriggerEnter (Collider other)
 	{
-		// Every tag is tested separately, not with else, so one collider carrying several checks
-		// could fire more than one branch.
 		if( other.gameObject.tag == "Arrow") 
 		{
 			clashParticles.Play();

@@ -115,7 +115,8 @@ public static class Scene
 
 		foreach (Component c in root.GetComponentsInChildren<MonoBehaviour>(true)) Fill(c);
 
-		// The free-candy offer and the crash pulse sit on objects that the managers name.
+		// The free-candy offer, the skill button and the crash pulse sit on objects that the
+		// managers name.
 		sprites.menuVideoCandyGift.AddComponent<Animator>();
 		sprites.menuVideoCandyGift.AddComponent<freeCandyMenuMgrPersonal>();
 		sprites.menuVideoCandyGift.AddComponent<GUIClickEventReceiver>().clickType = ClickType.FreeCandyMenuVideo;

@@ -294,7 +294,7 @@ namespace InfiniteRunner.Game {
 
                 ProjectileManager.instance.reloadingSkillTwo = 0;
                 // This skill uses 90 frames, not the 100 used by skills one and three. Keep these
-                // values matched with the ones in MainMenuRestartSpecial.
+                // values matched with the ones in MainMenuRestartSpecial and EndGameFromRevive.
                 ProjectileManager.instance.skill2BulletTimeFrame = 90;
                 SpriteMgr.instance.startSkill2TextureProgress.SetActive (false);
                     //Skill 3 (Expert) Reset
@@ -321,7 +321,7 @@ namespace InfiniteRunner.Game {
 
 
                 ProjectileManager.instance.reloadingSkillThree = 0;
-                // This matches skill one's 100. Both reset paths must agree, or a restart and a
+                // This matches skill one's 100. The reset paths must agree, or a restart and a
                 // menu restart would leave the skills in different states.
                 ProjectileManager.instance.skill3BulletTimeFrame = 100;
                 SpriteMgr.instance.startSkill3TextureProgress.SetActive (false);
@@ -418,8 +418,8 @@ namespace InfiniteRunner.Game {
                 PowerUpManager.instance.speedBoostCircleBar.SetActive(false);
                 PowerUpManager.instance.hoveryCircleBar.SetActive(false);
 
-                // The skill accumulation bar is disabled when leaving a run. Only the restart
-                // paths that go to the menu clear it.
+                // The skill accumulation bar is disabled when leaving a run. The restart paths that
+                // go to the menu and EndGameFromRevive clear it.
                 SpriteMgr.instance.skillAccumulationBarAllowed = 0;
                 dataManager.reviveTotalLevel = 0;
                 break;
@@ -446,7 +446,7 @@ namespace InfiniteRunner.Game {
                 Time.timeScale = 0;
                 break;
             case ClickType.Resume:
-                // Resume undoes the steps of Pause in reverse: audio and loops are replayed, the
+                // Resume undoes the steps of Pause: audio and loops are replayed, the
                 // pause flag is cleared, the panel is hidden and time is restored to 1.
                 AudioManager.instance.replayAllAudio();
             ProjectileManager.instance.audioReplayLoop();
@@ -713,7 +713,8 @@ namespace InfiniteRunner.Game {
 
             case ClickType.ByPassMissionOne:
                 // This opens the same Missions screen as the Missions button but with showBuy = 1
-                // and the bypass panel allowed. ByPassMissionMenu clears both.
+                // and the bypass panel allowed. ByPassMissionMenu clears the panel permission;
+                // the Missions button clears showBuy.
                 PlayerPrefs.SetInt ("showBuy", 1);
                 missionBypassMenuScroll = 1;
                 SpriteMgr.instance.MissionBypassPanelAllowed = 1;

@@ -440,7 +440,7 @@ public class MissionManager : MonoBehaviour
 		if (instantGUINotification)
 		{
 			// The coroutine is started by name so that GameOver and GamePaused can stop it by the
-			// same string. Renaming the method means updating all three string uses.
+			// same string. Renaming the method means updating all four string uses.
 			StartCoroutine("InGameCheckForCompletedMissions");
 		}
 	}
